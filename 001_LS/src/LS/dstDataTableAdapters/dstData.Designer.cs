@@ -1,0 +1,9 @@
+namespace LS.dstDataTableAdapters {
+    
+    
+    public class dstData {
+        
+        public dstData() {
+        }
+    }
+}
