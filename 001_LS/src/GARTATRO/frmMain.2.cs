@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 
-namespace GARTATRO
+namespace LS
 {
 	/// <summary>
 	/// Summary description for frmMain.

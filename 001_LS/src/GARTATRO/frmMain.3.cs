@@ -1,4 +1,4 @@
-namespace GARTATRO
+namespace LS
 {
     using System;
     using System.Drawing;
@@ -663,7 +663,7 @@ namespace GARTATRO
         {
             try
             {
-                picPower.Image = GARTATRO.Properties.Resources.数码管;
+                picPower.Image = LS.Properties.Resources.数码管;
                 bGetttingRealtime = false;
                 // Mode 9 is set before ConnectionClose, and live reading is stopped first.
                 iCommunictionMode = 9;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace GARTATRO
+namespace LS
 {
     public partial class frmMain: Form
     {

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System.IO.Ports;
 
-namespace GARTATRO
+namespace LS
 {
     public partial class frmMain : Form
     {

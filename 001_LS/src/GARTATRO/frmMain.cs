@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
-namespace GARTATRO
+namespace LS
 {
     public partial class frmMain : Form
     {

@@ -27,6 +27,11 @@ namespace LS
         public static double dAngleResolution = 0.3333333333333333;
 
         /// <summary>
+        /// 设备类型（与 iDeviceType 比较）
+        /// </summary>
+        public enum DeviceType { 钢索599 = 599 }
+
+        /// <summary>
         /// 程序入口
         /// </summary>
         [STAThread]

@@ -6,7 +6,6 @@ using System.IO.Ports;
 using System.Net.Sockets;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Microsoft.Reporting.WinForms;
 using System.Drawing.Imaging;
 namespace LS
 {

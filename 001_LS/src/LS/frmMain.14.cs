@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Data.SqlClient;
-using Microsoft.Reporting.WinForms;
 using System.Drawing.Imaging;
 
 namespace LS

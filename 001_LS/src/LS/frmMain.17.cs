@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using System.Xml.Serialization;
 using System.Xml.XPath;
-using Rsp;
 using System.Net.Sockets;
 using System.Media;
 using System.Runtime.Remoting.Contexts;

@@ -67,7 +67,7 @@ namespace LS
         private frmProgress myProcessBar = null;    //进度条控件
 
         //进度条操作需要用到的委托
-        delegate void IncreaseHandle(int nValue);
+        delegate bool IncreaseHandle(int nValue);
         delegate void ChangeTitleHandle(string strTitle);
         private IncreaseHandle myIncrease = null;
         private ChangeTitleHandle myChange = null;

@@ -1,4 +1,3 @@
-using Microsoft.Reporting.WinForms;
 using System.IO.Ports;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;

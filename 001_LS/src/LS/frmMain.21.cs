@@ -5,16 +5,8 @@ using System.Windows.Forms;
 
 namespace LS
 {
-    public class frmMain : Form
+    public partial class frmMain : Form
     {
-        #region Variables
-        private SerialPort serialPort1;
-        private byte[] bsnd;
-        private int iSendCount;
-        private int iTimesToBreak;
-        public ProjectSerialize ps;
-        #endregion
-
         #region Serial communication related methods
         private void serialPortDownloadProtectZone(int iZoneGroup, int iProtectZone)
         {

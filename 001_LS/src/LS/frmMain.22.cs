@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.IO.Ports;
 using System.Drawing.Drawing2D;
-using Microsoft.Reporting.WinForms;
 
 namespace LS
 {

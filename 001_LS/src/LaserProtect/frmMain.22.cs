@@ -63,13 +63,6 @@ namespace LaserProtect
 			MessageBox.Show("连接已断开！");
 		}
 
-		[Serializable]
-		public class Adminuser : Object
-        {
-            public String User = "管理员";
-            public String password = "<password>";
-        }
-
         private sealed class CommErrorState : Object
         {
             public Exception ex;
@@ -91,41 +84,13 @@ namespace LaserProtect
 		}
         private delegate void ChangeTitleHandle(String nValue);
 
-        private struct DEV_BROADCAST_HDR
-        {
-			public uint dbch_size;
-            public uint dbch_devicetype;
-            public uint dbch_reserved;
-            /// <summary>
-            /// Marshalled as a fixed 20-character inline string.
-            /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 20)]
-            public String dbcp_name;
-        }
-
         protected struct DEV_BROADCAST_PORT_Fixed
         {
             public uint dbcp_size;
             public uint dbcp_devicetype;
             public uint dbcp_reserved;
         }
-        public delegate Boolean DelegateWithReturnValue();
-        public delegate void DelegateWithoutParameter();
-        public struct EditStep
-        {
-            public PointF[] pProtect;
-            public PointF[] pAlarm;
-            public PointF[] pProtect3;
-            public Int32 iCurrentField;
-            public Int32 iFieldSelected;
-        }
         private delegate Boolean IncreaseHandle(Int32 nValue);
 
-        public struct Selectedpoint
-        {
-			public Int32 id;
-            public PointF p;
-        }
-        public delegate void myDedegateControl();
     }
 }

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace LaserProtect
+namespace LS
 {
 	public partial class frmEdit : global::System.Windows.Forms.Form
 	{
@@ -88,14 +88,14 @@ namespace LaserProtect
 			this.tsbAdd.Click += new global::System.EventHandler(this.tsbAdd_Click);
 			this.tsbDelete.DisplayStyle = ToolStripItemDisplayStyle.Image;
 			this.tsbDelete.Enabled = false;
-			this.tsbDelete.Image = global::LaserProtect.Properties.Resources.删除禁;
+			this.tsbDelete.Image = global::LS.Properties.Resources.删除禁;
 			this.tsbDelete.ImageTransparentColor = global::System.Drawing.Color.Magenta;
 			this.tsbDelete.Name = "tsbDelete";
 			this.tsbDelete.Size = new global::System.Drawing.Size(23, 22);
 			this.tsbDelete.Text = "删除";
 			this.tsbDelete.Click += new global::System.EventHandler(this.tsbDelete_Click);
 			this.tsbExit.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.tsbExit.Image = global::LaserProtect.Properties.Resources.Exit;
+			this.tsbExit.Image = global::LS.Properties.Resources.Exit;
 			this.tsbExit.ImageTransparentColor = global::System.Drawing.Color.Magenta;
 			this.tsbExit.Name = "tsbExit";
 			this.tsbExit.Size = new global::System.Drawing.Size(23, 22);
@@ -103,7 +103,7 @@ namespace LaserProtect
 			this.tsbExit.Click += new global::System.EventHandler(this.tsbExit_Click);
 			this.toolStripButton1.DisplayStyle = ToolStripItemDisplayStyle.Image;
 			this.toolStripButton1.Enabled = false;
-			this.toolStripButton1.Image = global::LaserProtect.Properties.Resources.撤销禁;
+			this.toolStripButton1.Image = global::LS.Properties.Resources.撤销禁;
 			this.toolStripButton1.ImageTransparentColor = global::System.Drawing.Color.Magenta;
 			this.toolStripButton1.Name = "toolStripButton1";
 			this.toolStripButton1.Size = new global::System.Drawing.Size(23, 22);
@@ -112,7 +112,7 @@ namespace LaserProtect
 			this.toolStripButton1.Click += new global::System.EventHandler(this.toolStripButton1_Click);
 			this.toolStripButton2.DisplayStyle = ToolStripItemDisplayStyle.Image;
 			this.toolStripButton2.Enabled = false;
-			this.toolStripButton2.Image = global::LaserProtect.Properties.Resources.恢复禁;
+			this.toolStripButton2.Image = global::LS.Properties.Resources.恢复禁;
 			this.toolStripButton2.ImageTransparentColor = global::System.Drawing.Color.Magenta;
 			this.toolStripButton2.Name = "toolStripButton2";
 			this.toolStripButton2.Size = new global::System.Drawing.Size(23, 22);

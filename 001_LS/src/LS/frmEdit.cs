@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using LaserProtect.Properties;
+using LS.Properties;
 
-namespace LaserProtect
+namespace LS
 {
 	public partial class frmEdit : global::System.Windows.Forms.Form
 	{
@@ -61,7 +61,7 @@ namespace LaserProtect
 					listViewItem.SubItems.Add(Math.Round(ptPhysics[i].Y, 2).ToString("F2"));
 					float distance = (float)Math.Sqrt(Math.Pow(ptPhysics[i].X, 2.0) + Math.Pow(ptPhysics[i].Y, 2.0));
 					listViewItem.SubItems.Add(Math.Round(distance, 2).ToString("F2"));
-					listViewItem.SubItems.Add(Math.Round(-45.0 + (double)i * Program.dProAngRes, 2).ToString("F2"));
+					listViewItem.SubItems.Add(Math.Round(-45.0 + (double)i * Program.dAngleResolution, 2).ToString("F2"));
 					listViewItem.Tag = ptScreen[i];
 					lvPoints.Items.Add(listViewItem);
 				}
@@ -136,7 +136,7 @@ namespace LaserProtect
 				x += 1.0;
 				txtX.Text = x.ToString("F2");
 				double radius = Math.Sqrt(Math.Pow(x, 2.0) + Math.Pow(y, 2.0));
-				double angle = (double)GetId(new PointF((float)x, (float)y)) * Program.dProAngRes - 45.0;
+				double angle = (double)GetId(new PointF((float)x, (float)y)) * Program.dAngleResolution - 45.0;
 				txtR.Text = Math.Round(radius, 2).ToString("F2");
 				txtAgl.Text = Math.Round(angle, 2).ToString("F2");
 			}
@@ -160,7 +160,7 @@ namespace LaserProtect
 				x -= 1.0;
 				txtX.Text = x.ToString("F2");
 				double radius = Math.Sqrt(Math.Pow(x, 2.0) + Math.Pow(y, 2.0));
-				double angle = (double)GetId(new PointF((float)x, (float)y)) * Program.dProAngRes - 45.0;
+				double angle = (double)GetId(new PointF((float)x, (float)y)) * Program.dAngleResolution - 45.0;
 				txtR.Text = Math.Round(radius, 2).ToString("F2");
 				txtAgl.Text = Math.Round(angle, 2).ToString("F2");
 			}
@@ -184,7 +184,7 @@ namespace LaserProtect
 				y += 1.0;
 				txtY.Text = y.ToString("F2");
 				double radius = Math.Sqrt(Math.Pow(x, 2.0) + Math.Pow(y, 2.0));
-				double angle = (double)GetId(new PointF((float)x, (float)y)) * Program.dProAngRes - 45.0;
+				double angle = (double)GetId(new PointF((float)x, (float)y)) * Program.dAngleResolution - 45.0;
 				txtR.Text = Math.Round(radius, 2).ToString("F2");
 				txtAgl.Text = Math.Round(angle, 2).ToString("F2");
 			}
@@ -205,7 +205,7 @@ namespace LaserProtect
 				y -= 1.0;
 				txtY.Text = y.ToString("F2");
 				double radius = Math.Sqrt(Math.Pow(x, 2.0) + Math.Pow(y, 2.0));
-				double angle = (double)GetId(new PointF((float)x, (float)y)) * Program.dProAngRes - 45.0;
+				double angle = (double)GetId(new PointF((float)x, (float)y)) * Program.dAngleResolution - 45.0;
 				txtR.Text = Math.Round(radius, 2).ToString("F2");
 				txtAgl.Text = Math.Round(angle, 2).ToString("F2");
 			}
@@ -238,14 +238,14 @@ namespace LaserProtect
 				{
 					angle -= 360.0;
 				}
-				id = (int)((angle + 45.0) / Program.dProAngRes);
-				if (angle + 45.0 - (double)id * Program.dProAngRes > Program.dProAngRes / 2.0)
+				id = (int)((angle + 45.0) / Program.dAngleResolution);
+				if (angle + 45.0 - (double)id * Program.dAngleResolution > Program.dAngleResolution / 2.0)
 				{
 					id++;
 				}
 				// Since the angle stays below 315, a full-turn index can only come from rounding
 				// up, and it wraps to 0.
-				if ((double)id >= 360.0 / Program.dProAngRes)
+				if ((double)id >= 360.0 / Program.dAngleResolution)
 				{
 					id = 0;
 				}
@@ -390,18 +390,18 @@ namespace LaserProtect
 					}
 					id = GetId(new PointF((float)x, (float)y));
 					// Indices past the last table slot lie in the rear sector. Those up to
-					// 315/dProAngRes (270 degrees) are pulled to 225 degrees (3.927 rad) on the
+					// 315/dAngleResolution (270 degrees) are pulled to 225 degrees (3.927 rad) on the
 					// last slot. Those beyond it are pulled to -45 degrees (-0.785 rad) on slot 0.
 					// The radius is kept in both cases.
-					if ((double)id > Program.iPointCount - 1 && (double)id <= 360.0 / Program.dProAngRes)
+					if ((double)id > Program.iPointCount - 1 && (double)id <= 360.0 / Program.dAngleResolution)
 					{
-						if ((double)id > Program.iPointCount - 1 && (double)id <= 315.0 / Program.dProAngRes)
+						if ((double)id > Program.iPointCount - 1 && (double)id <= 315.0 / Program.dAngleResolution)
 						{
 							x = radius * Math.Cos(3.9269908169872414);
 							y = radius * Math.Sin(3.9269908169872414);
 							id = Program.iPointCount - 1;
 						}
-						else if ((double)id > 315.0 / Program.dProAngRes && (double)id <= 360.0 / Program.dProAngRes)
+						else if ((double)id > 315.0 / Program.dAngleResolution && (double)id <= 360.0 / Program.dAngleResolution)
 						{
 							x = radius * Math.Cos(-0.7853981633974483);
 							y = radius * Math.Sin(-0.7853981633974483);
@@ -409,7 +409,7 @@ namespace LaserProtect
 						}
 						// The text boxes are rewritten from the snapped angle, so the boxes and
 						// the list show the stored point rather than the typed one.
-						double angle = (double)id * Program.dProAngRes - 45.0;
+						double angle = (double)id * Program.dAngleResolution - 45.0;
 						txtX.Text = Math.Round(radius * Math.Cos(0.017453292519943295 * angle), 2).ToString("F2");
 						txtY.Text = Math.Round(radius * Math.Sin(0.017453292519943295 * angle), 2).ToString("F2");
 						txtR.Text = Math.Round(radius, 2).ToString("F2");
@@ -420,7 +420,7 @@ namespace LaserProtect
 						txtX.Text = Math.Round(x, 2).ToString("F2");
 						txtY.Text = Math.Round(y, 2).ToString("F2");
 						txtR.Text = Math.Round(radius, 2).ToString("F2");
-						txtAgl.Text = Math.Round((double)id * Program.dProAngRes - 45.0, 2).ToString("F2");
+						txtAgl.Text = Math.Round((double)id * Program.dAngleResolution - 45.0, 2).ToString("F2");
 					}
 				}
 				else
@@ -555,16 +555,16 @@ namespace LaserProtect
 						angleHundredths = -4500;
 					}
 					// Rounds to the nearest step in hundredths, using the same rule as GetId.
-					id = (int)(((double)angleHundredths + 4500.0) / (Program.dProAngRes * 100.0));
-					if ((double)angleHundredths + 4500.0 - (double)id * Program.dProAngRes * 100.0 > Program.dProAngRes * 100.0 / 2.0)
+					id = (int)(((double)angleHundredths + 4500.0) / (Program.dAngleResolution * 100.0));
+					if ((double)angleHundredths + 4500.0 - (double)id * Program.dAngleResolution * 100.0 > Program.dAngleResolution * 100.0 / 2.0)
 					{
 						id++;
 					}
-					if ((double)id == 360.0 / Program.dProAngRes)
+					if ((double)id == 360.0 / Program.dAngleResolution)
 					{
 						id = 0;
 					}
-					angle = (double)id * Program.dProAngRes - 45.0;
+					angle = (double)id * Program.dAngleResolution - 45.0;
 					txtAgl.Text = Math.Round(angle, 2).ToString("F2");
 					txtR.Text = Math.Round(radius, 2).ToString("F2");
 					txtX.Text = Math.Round(radius * Math.Cos(angle * 3.141592653589793 / 180.0), 2).ToString("F2");
@@ -585,7 +585,7 @@ namespace LaserProtect
 					id = 0;
 				}
 				listViewItem.SubItems[0].Text = id.ToString();
-				listViewItem.SubItems[4].Text = Math.Round((double)id * Program.dProAngRes - 45.0, 2).ToString("F2");
+				listViewItem.SubItems[4].Text = Math.Round((double)id * Program.dAngleResolution - 45.0, 2).ToString("F2");
 				screenPoint = frmParent.PhysicsToScreen(new PointF((float)newX, (float)newY));
 				listViewItem.Tag = screenPoint;
 				// The old slot is cleared before the new slot is written, so when the index is
@@ -692,13 +692,13 @@ namespace LaserProtect
 						}
 					}
 					id = GetId(new PointF((float)x, (float)y));
-					if ((double)id > Program.iPointCount - 1 && (double)id <= 315.0 / Program.dProAngRes)
+					if ((double)id > Program.iPointCount - 1 && (double)id <= 315.0 / Program.dAngleResolution)
 					{
 						x = radius * Math.Cos(3.9269908169872414);
 						y = radius * Math.Sin(3.9269908169872414);
 						id = Program.iPointCount - 1;
 					}
-					else if ((double)id > 315.0 / Program.dProAngRes && (double)id <= 360.0 / Program.dProAngRes)
+					else if ((double)id > 315.0 / Program.dAngleResolution && (double)id <= 360.0 / Program.dAngleResolution)
 					{
 						x = radius * Math.Cos(-0.7853981633974483);
 						y = radius * Math.Sin(-0.7853981633974483);
@@ -712,7 +712,7 @@ namespace LaserProtect
 					}
 					txtX.Text = Math.Round(x, 2).ToString("F2");
 					txtY.Text = Math.Round(y, 2).ToString("F2");
-					double angle = (double)id * Program.dProAngRes - 45.0;
+					double angle = (double)id * Program.dAngleResolution - 45.0;
 					listViewItem = new ListViewItem();
 					listViewItem.Text = id.ToString();
 					listViewItem.SubItems.Add(Math.Round(x, 2).ToString("F2"));
@@ -862,16 +862,16 @@ namespace LaserProtect
 					{
 						angleHundredths = -4500;
 					}
-					id = (int)(((double)angleHundredths + 4500.0) / (Program.dProAngRes * 100.0));
-					if (4500.0 + (double)angleHundredths - (double)id * Program.dProAngRes * 100.0 > Program.dProAngRes * 100.0 / 2.0)
+					id = (int)(((double)angleHundredths + 4500.0) / (Program.dAngleResolution * 100.0));
+					if (4500.0 + (double)angleHundredths - (double)id * Program.dAngleResolution * 100.0 > Program.dAngleResolution * 100.0 / 2.0)
 					{
 						id++;
 					}
-					if ((double)id >= 360.0 / Program.dProAngRes)
+					if ((double)id >= 360.0 / Program.dAngleResolution)
 					{
 						id = 0;
 					}
-					angle = (double)id * Program.dProAngRes - 45.0;
+					angle = (double)id * Program.dAngleResolution - 45.0;
 					txtAgl.Text = Math.Round(angle, 2).ToString("F2");
 					txtR.Text = Math.Round(radius, 2).ToString("F2");
 					double x = Math.Round(radius * Math.Cos(angle * 3.141592653589793 / 180.0), 2);
@@ -1018,7 +1018,7 @@ namespace LaserProtect
 			bEdit = false;
 			double angle = 0.0;
 			double.TryParse(txtAgl.Text, out angle);
-			angle += Program.dProAngRes;
+			angle += Program.dAngleResolution;
 			if (!btSubAgl.Enabled)
 			{
 				btSubAgl.Enabled = true;
@@ -1047,7 +1047,7 @@ namespace LaserProtect
 			bEdit = false;
 			double angle = 0.0;
 			double.TryParse(txtAgl.Text, out angle);
-			angle -= Program.dProAngRes;
+			angle -= Program.dAngleResolution;
 			if (angle <= -45.0)
 			{
 				angle = -45.0;
@@ -1137,12 +1137,12 @@ namespace LaserProtect
 					}
 					else
 					{
-						int id = (int)((angle + 45.0) / Program.dProAngRes);
-						if (angle + 45.0 - (double)id * Program.dProAngRes > Program.dProAngRes / 2.0)
+						int id = (int)((angle + 45.0) / Program.dAngleResolution);
+						if (angle + 45.0 - (double)id * Program.dAngleResolution > Program.dAngleResolution / 2.0)
 						{
 							id++;
 						}
-						angle = Math.Round((double)id * Program.dProAngRes - 45.0, 2);
+						angle = Math.Round((double)id * Program.dAngleResolution - 45.0, 2);
 						txtAgl.Text = angle.ToString();
 						txtR.Text = Math.Round(radius, 2).ToString("F2");
 						x = radius * Math.Cos(angle * 3.141592653589793 / 180.0);
@@ -1166,7 +1166,7 @@ namespace LaserProtect
 					{
 						radius = Math.Sqrt(x * x + y * y);
 						int id = GetId(new PointF((float)x, (float)y));
-						double angle = Program.dProAngRes * (double)id - 45.0;
+						double angle = Program.dAngleResolution * (double)id - 45.0;
 						txtR.Text = Math.Round(radius, 2).ToString("F2");
 						txtAgl.Text = Math.Round(angle, 2).ToString("F2");
 					}
@@ -1226,7 +1226,7 @@ namespace LaserProtect
 					listViewItem.SubItems.Add(Math.Round(ptPhysics[j].Y, 2).ToString());
 					float distance = (float)Math.Sqrt(Math.Pow(ptPhysics[j].X, 2.0) + Math.Pow(ptPhysics[j].Y, 2.0));
 					listViewItem.SubItems.Add(Math.Round(distance, 2).ToString());
-					listViewItem.SubItems.Add(Math.Round((double)j * Program.dProAngRes - 45.0, 2).ToString());
+					listViewItem.SubItems.Add(Math.Round((double)j * Program.dAngleResolution - 45.0, 2).ToString());
 					listViewItem.Tag = ptScreen[j];
 					lvPoints.Items.Add(listViewItem);
 				}
@@ -1286,7 +1286,7 @@ namespace LaserProtect
 					listViewItem.SubItems.Add(Math.Round(ptPhysics[j].Y, 2).ToString());
 					float distance = (float)Math.Sqrt(Math.Pow(ptPhysics[j].X, 2.0) + Math.Pow(ptPhysics[j].Y, 2.0));
 					listViewItem.SubItems.Add(Math.Round(distance, 2).ToString());
-					listViewItem.SubItems.Add(Math.Round((double)j * Program.dProAngRes - 45.0, 2).ToString());
+					listViewItem.SubItems.Add(Math.Round((double)j * Program.dAngleResolution - 45.0, 2).ToString());
 					listViewItem.Tag = ptScreen[j];
 					lvPoints.Items.Add(listViewItem);
 				}
