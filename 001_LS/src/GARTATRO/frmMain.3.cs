@@ -853,9 +853,6 @@ namespace LS
                 d = ps.DoCheckSum(a);
                 bsnd[6] = d[0];
                 bsnd[7] = d[1];
-                // With the threshold at 8, DataReceived is raised only once a full 8-byte reply is
-                // buffered.
-                serialPort1.ReceivedBytesThreshold = 8;
                 serialPort1.DiscardInBuffer();//清接收缓存
                 serialPort1.DiscardOutBuffer();//清发送缓存
                 serialPort1.Write(bsnd, 0, 8);

@@ -315,11 +315,6 @@ namespace LS
                                         // A group with caseset index k starts at stage 19 + 3 * k.
                                         // Here k is 0.
                                         iProgressValue = 19;
-                                        // DataReceived is raised only once this many bytes are
-                                        // waiting. The threshold rises together with the switch to
-                                        // boundary frames, and it equals the 1086-byte length
-                                        // resent when a check fails in that range.
-                                        serialPort1.ReceivedBytesThreshold = 1086;
                                         // serialPortDownloadProtectZone takes a 1-based group and
                                         // a boundary set from 1 to 3, so caseset[0] is group 1,
                                         // set 1.
@@ -330,7 +325,6 @@ namespace LS
                                         strContent = "区域组二防区1边界";
                                         // caseset[1] starts at stage 19 + 3 * 1 = 22.
                                         iProgressValue = 22;
-                                        serialPort1.ReceivedBytesThreshold = 1086;
                                         serialPortDownloadProtectZone(2, 1);
                                     }
                                     else if (ps.caseset[2].bEnabled)
@@ -338,21 +332,18 @@ namespace LS
                                         strContent = "区域组三防区1边界";
                                         // caseset[2] starts at stage 19 + 3 * 2 = 25.
                                         iProgressValue = 25;
-                                        serialPort1.ReceivedBytesThreshold = 1086;
                                         serialPortDownloadProtectZone(3, 1);
                                     }
                                     else if (ps.caseset[3].bEnabled)
                                     {
                                         strContent = "区域组四防区1边界";
                                         iProgressValue = 28;
-                                        serialPort1.ReceivedBytesThreshold = 1086;
                                         serialPortDownloadProtectZone(4, 1);
                                     }
                                     else if (ps.caseset[4].bEnabled)
                                     {
                                         strContent = "区域组五防区1边界";
                                         iProgressValue = 31;
-                                        serialPort1.ReceivedBytesThreshold = 1086;
                                         serialPortDownloadProtectZone(5, 1);
                                     }
                                     else if (ps.caseset[5].bEnabled)
@@ -361,28 +352,24 @@ namespace LS
                                         // caseset[5] is group 6 and starts at stage 19 + 3 * 5 =
                                         // 34.
                                         iProgressValue = 34;
-                                        serialPort1.ReceivedBytesThreshold = 1086;
                                         serialPortDownloadProtectZone(6, 1);
                                     }
                                     else if (ps.caseset[6].bEnabled)
                                     {
                                         strContent = "区域组七防区1边界";
                                         iProgressValue = 37;
-                                        serialPort1.ReceivedBytesThreshold = 1086;
                                         serialPortDownloadProtectZone(7, 1);
                                     }
                                     else if (ps.caseset[7].bEnabled)
                                     {
                                         strContent = "区域组八防区1边界";
                                         iProgressValue = 40;
-                                        serialPort1.ReceivedBytesThreshold = 1086;
                                         serialPortDownloadProtectZone(8, 1);
                                     }
                                     else if (ps.caseset[8].bEnabled)
                                     {
                                         strContent = "区域组九防区1边界";
                                         iProgressValue = 43;
-                                        serialPort1.ReceivedBytesThreshold = 1086;
                                         serialPortDownloadProtectZone(9, 1);
                                     }
                                     else if (ps.caseset[9].bEnabled)
@@ -391,42 +378,36 @@ namespace LS
                                         // caseset[9] is group 10 and starts at stage 19 + 3 * 9 =
                                         // 46.
                                         iProgressValue = 46;
-                                        serialPort1.ReceivedBytesThreshold = 1086;
                                         serialPortDownloadProtectZone(10, 1);
                                     }
                                     else if (ps.caseset[10].bEnabled)
                                     {
                                         strContent = "区域组十一防区1边界";
                                         iProgressValue = 49;
-                                        serialPort1.ReceivedBytesThreshold = 1086;
                                         serialPortDownloadProtectZone(11, 1);
                                     }
                                     else if (ps.caseset[11].bEnabled)
                                     {
                                         strContent = "区域组十二防区1边界";
                                         iProgressValue = 52;
-                                        serialPort1.ReceivedBytesThreshold = 1086;
                                         serialPortDownloadProtectZone(12, 1);
                                     }
                                     else if (ps.caseset[12].bEnabled)
                                     {
                                         strContent = "区域组十三防区1边界";
                                         iProgressValue = 55;
-                                        serialPort1.ReceivedBytesThreshold = 1086;
                                         serialPortDownloadProtectZone(13, 1);
                                     }
                                     else if (ps.caseset[13].bEnabled)
                                     {
                                         strContent = "区域组十四防区1边界";
                                         iProgressValue = 58;
-                                        serialPort1.ReceivedBytesThreshold = 1086;
                                         serialPortDownloadProtectZone(14, 1);
                                     }
                                     else if (ps.caseset[14].bEnabled)
                                     {
                                         strContent = "区域组十五防区1边界";
                                         iProgressValue = 61;
-                                        serialPort1.ReceivedBytesThreshold = 1086;
                                         serialPortDownloadProtectZone(15, 1);
                                     }
                                     else if (ps.caseset[15].bEnabled)
@@ -435,7 +416,6 @@ namespace LS
                                         // caseset[15] starts at 19 + 3 * 15 = 64. Its three stages
                                         // end at 66, just below the closing stage.
                                         iProgressValue = 64;
-                                        serialPort1.ReceivedBytesThreshold = 1086;
                                         serialPortDownloadProtectZone(16, 1);
                                     }
                                     else
@@ -444,9 +424,6 @@ namespace LS
                                         // and the sequence goes straight to closing stage 67.
                                         strContent = "配置完成";
                                         iProgressValue = 67;
-                                        // Back to 8 because only an 8-byte reply is awaited from
-                                        // here on.
-                                        serialPort1.ReceivedBytesThreshold = 8;
                                         // Sends the close request. The final branch of this method
                                         // checks its reply.
                                         CommunicationClose();
@@ -454,8 +431,8 @@ namespace LS
                                 }
                                 else
                                 {
-                                    // Wrong code: index 15 is sent again, and the stage, timer and
-                                    // threshold stay as they were.
+                                    // Wrong code: index 15 is sent again, and the stage and timer
+                                    // stay as they were.
                                     CaseAvtice(15);
                                 }
                                 break;
@@ -615,8 +592,7 @@ namespace LS
                                     {
                                         strContent = "配置完成";
                                         // No later group is enabled, so the sequence goes to
-                                        // closing stage 67. ReceivedBytesThreshold is left as it
-                                        // was set on entering the boundary stages.
+                                        // closing stage 67.
                                         iProgressValue = 67;
                                         CommunicationClose();
                                     }

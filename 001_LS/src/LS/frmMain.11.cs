@@ -278,12 +278,9 @@ namespace LS
 
                 
 
-                // SerialPort raises DataReceived once 8 bytes are buffered, matching the reply
-                // frame size this handler expects.
-                serialPort1.ReceivedBytesThreshold = 8;
              
                 // Both buffers are emptied before writing, so leftover bytes from an earlier
-                // exchange do not count toward the threshold or get read as this reply.
+                // exchange do not get read as this reply.
                 serialPort1.DiscardInBuffer();
                 serialPort1.DiscardOutBuffer();
                 serialPort1.Write(bsnd, 0, 8);
@@ -320,7 +317,6 @@ namespace LS
                 serialPort1.DiscardInBuffer();
                 serialPort1.DiscardOutBuffer();
                
-                serialPort1.ReceivedBytesThreshold = 8;
                 serialPort1.Write(bsnd, 0, 8);
                 return true;
             }
@@ -353,7 +349,6 @@ namespace LS
 
                 serialPort1.DiscardInBuffer();
                 serialPort1.DiscardOutBuffer();
-                serialPort1.ReceivedBytesThreshold = 8;
                 serialPort1.Write(bsnd, 0, 8);
                 return true;
             }
@@ -449,7 +444,6 @@ namespace LS
                 bsnd[6] = 161;
                 bsnd[7] = 236;
 
-                serialPort1.ReceivedBytesThreshold = 8;
                 serialPort1.DiscardOutBuffer();
                 serialPort1.DiscardInBuffer();
                 serialPort1.Write(bsnd, 0, 8);
@@ -658,7 +652,6 @@ namespace LS
 
             
 
-                serialPort1.ReceivedBytesThreshold = 8;
 
 
                 serialPort1.DiscardOutBuffer();

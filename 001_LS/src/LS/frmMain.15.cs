@@ -399,9 +399,6 @@ namespace LS
                 iTimesToBreak = 0;
                 serialPort1.DiscardOutBuffer();
                 serialPort1.DiscardInBuffer();
-                // This is raised to 1090 so DataReceived fires only once a whole contour frame can
-                // be present.
-                serialPort1.ReceivedBytesThreshold = 1090;
                 byte[] bTemp = new byte[6];
                 byte[] bcheck = new byte[2];
                 bTemp[0] = 0xaa;
@@ -648,9 +645,6 @@ namespace LS
                 bsnd[7] = bcheck[1];
                 serialPort1.DiscardInBuffer();
                 serialPort1.DiscardOutBuffer();
-                // The threshold is set after the buffers are cleared and before writing, so the
-                // event waits for the full 1090-byte contour frame.
-                serialPort1.ReceivedBytesThreshold = 1090;
                 serialPort1.Write(bsnd, 0, 8);
             }
             catch
@@ -677,9 +671,6 @@ namespace LS
                 bTemp = ps.DoCheckSum(bChecksum);
                 bsnd[6] = bTemp[0];
                 bsnd[7] = bTemp[1];
-                // A threshold of 8 makes the event fire as soon as the short reply can be
-                // complete.
-                serialPort1.ReceivedBytesThreshold = 8;
                 serialPort1.Write(bsnd, 0, 8);
             }
             catch (Exception)
@@ -784,11 +775,10 @@ namespace LS
                     bsnd[6] = bcheck[0];
                     bsnd[7] = bcheck[1];
                 }
-                // The buffers are cleared and the threshold raised before writing, so leftover
-                // bytes cannot count toward the 1086 the reply needs before the event fires.
+                // The buffers are cleared before writing, so leftover bytes cannot be read as part
+                // of the 1086-byte reply.
                 serialPort1.DiscardInBuffer();
                 serialPort1.DiscardOutBuffer();
-                serialPort1.ReceivedBytesThreshold = 1086;
                 serialPort1.Write(bsnd, 0, 8);
             }
             catch

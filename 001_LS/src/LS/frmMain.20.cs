@@ -46,8 +46,7 @@ namespace LS
                         }
                         // Only the first frame in the batch is used and any later frames in the
                         // same read are ignored, so at most one step is taken per call. Only 8
-                        // bytes are ever examined, even in the boundary phase where the receive
-                        // threshold is larger.
+                        // bytes are ever examined, even in the boundary phase.
                         break;
                     }
                 }
@@ -434,12 +433,6 @@ namespace LS
                                                 // Group two's first boundary is step 17 + 2 × 2 =
                                                 // 21.
                                                 this.iProgressValue = 21;
-                                                // ReceivedBytesThreshold is the number of bytes
-                                                // SerialPort waits for before raising DataReceived.
-                                                // It is set before the send so that it is already in
-                                                // force when the reply arrives. 1086 is the same
-                                                // length written when a boundary frame is resent.
-                                                this.serialPort1.ReceivedBytesThreshold = 1086;
                                                 this.serialPortDownloadProtectZone(2, 1);
                                             }
                                             else
@@ -452,7 +445,6 @@ namespace LS
                                                     // reached only when groups one and two are both
                                                     // disabled.
                                                     this.iProgressValue = 23;
-                                                    this.serialPort1.ReceivedBytesThreshold = 1086;
                                                     this.serialPortDownloadProtectZone(3, 1);
                                                 }
                                                 else
@@ -464,7 +456,6 @@ namespace LS
                                                         // Group four's first boundary is step 25, reached
                                                         // only when groups one to three are disabled.
                                                         this.iProgressValue = 25;
-                                                        this.serialPort1.ReceivedBytesThreshold = 1086;
                                                         this.serialPortDownloadProtectZone(4, 1);
                                                     }
                                                     else
@@ -475,7 +466,6 @@ namespace LS
                                                             this.strContent = "区域组五防区1边界";
                                                             // Group five's first boundary is step 17 + 10 = 27.
                                                             this.iProgressValue = 27;
-                                                            this.serialPort1.ReceivedBytesThreshold = 1086;
                                                             this.serialPortDownloadProtectZone(5, 1);
                                                         }
                                                         else
@@ -486,7 +476,6 @@ namespace LS
                                                                 this.strContent = "区域组六防区1边界";
                                                                 // Group six's first boundary is step 29.
                                                                 this.iProgressValue = 29;
-                                                                this.serialPort1.ReceivedBytesThreshold = 1086;
                                                                 this.serialPortDownloadProtectZone(6, 1);
                                                             }
                                                             else
@@ -497,7 +486,6 @@ namespace LS
                                                                     this.strContent = "区域组七防区1边界";
                                                                     // Group seven's first boundary is step 31.
                                                                     this.iProgressValue = 31;
-                                                                    this.serialPort1.ReceivedBytesThreshold = 1086;
                                                                     this.serialPortDownloadProtectZone(7, 1);
                                                                 }
                                                                 else
@@ -508,7 +496,6 @@ namespace LS
                                                                         this.strContent = "区域组八防区1边界";
                                                                         // Group eight's first boundary is step 33.
                                                                         this.iProgressValue = 33;
-                                                                        this.serialPort1.ReceivedBytesThreshold = 1086;
                                                                         this.serialPortDownloadProtectZone(8, 1);
                                                                     }
                                                                     else
@@ -519,7 +506,6 @@ namespace LS
                                                                             this.strContent = "区域组九防区1边界";
                                                                             // Group nine's first boundary is step 35.
                                                                             this.iProgressValue = 35;
-                                                                            this.serialPort1.ReceivedBytesThreshold = 1086;
                                                                             this.serialPortDownloadProtectZone(9, 1);
                                                                         }
                                                                         else
@@ -530,7 +516,6 @@ namespace LS
                                                                                 this.strContent = "区域组十防区1边界";
                                                                                 // Group ten's first boundary is step 17 + 20 = 37.
                                                                                 this.iProgressValue = 37;
-                                                                                this.serialPort1.ReceivedBytesThreshold = 1086;
                                                                                 this.serialPortDownloadProtectZone(10, 1);
                                                                             }
                                                                             else
@@ -541,7 +526,6 @@ namespace LS
                                                                                     this.strContent = "区域组十一防区1边界";
                                                                                     // Group eleven's first boundary is step 39.
                                                                                     this.iProgressValue = 39;
-                                                                                    this.serialPort1.ReceivedBytesThreshold = 1086;
                                                                                     this.serialPortDownloadProtectZone(11, 1);
                                                                                 }
                                                                                 else
@@ -552,7 +536,6 @@ namespace LS
                                                                                         this.strContent = "区域组十二防区1边界";
                                                                                         // Group twelve's first boundary is step 41.
                                                                                         this.iProgressValue = 41;
-                                                                                        this.serialPort1.ReceivedBytesThreshold = 1086;
                                                                                         this.serialPortDownloadProtectZone(12, 1);
                                                                                     }
                                                                                     else
@@ -563,7 +546,6 @@ namespace LS
                                                                                             this.strContent = "区域组十三防区1边界";
                                                                                             // Group thirteen's first boundary is step 43.
                                                                                             this.iProgressValue = 43;
-                                                                                            this.serialPort1.ReceivedBytesThreshold = 1086;
                                                                                             this.serialPortDownloadProtectZone(13, 1);
                                                                                         }
                                                                                         else
@@ -574,7 +556,6 @@ namespace LS
                                                                                                 this.strContent = "区域组十四防区1边界";
                                                                                                 // Group fourteen's first boundary is step 45.
                                                                                                 this.iProgressValue = 45;
-                                                                                                this.serialPort1.ReceivedBytesThreshold = 1086;
                                                                                                 this.serialPortDownloadProtectZone(14, 1);
                                                                                             }
                                                                                             else
@@ -585,7 +566,6 @@ namespace LS
                                                                                                     this.strContent = "区域组十五防区1边界";
                                                                                                     // Group fifteen's first boundary is step 47.
                                                                                                     this.iProgressValue = 47;
-                                                                                                    this.serialPort1.ReceivedBytesThreshold = 1086;
                                                                                                     this.serialPortDownloadProtectZone(15, 1);
                                                                                                 }
                                                                                                 else
@@ -598,7 +578,6 @@ namespace LS
                                                                                                         // highest first-boundary step, reached only when
                                                                                                         // every other group is disabled.
                                                                                                         this.iProgressValue = 49;
-                                                                                                        this.serialPort1.ReceivedBytesThreshold = 1086;
                                                                                                         this.serialPortDownloadProtectZone(16, 1);
                                                                                                     }
                                                                                                 }

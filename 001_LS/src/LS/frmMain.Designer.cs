@@ -3835,7 +3835,6 @@ namespace LS
             // serialPort1
             // 
             this.serialPort1.BaudRate = 115200;
-            this.serialPort1.ReceivedBytesThreshold = 8;
             // 
             // timer1
             // 

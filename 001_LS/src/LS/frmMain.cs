@@ -371,9 +371,6 @@ namespace LS
                 bsnd[6] = bCheckSum[0];
                 bsnd[7] = bCheckSum[1];
 
-                // DataReceived is raised only once at least 8 bytes are buffered, the size of one
-                // frame.
-                serialPort1.ReceivedBytesThreshold = 8 ;
                 // Both buffers are cleared before the write so bytes left from an earlier exchange
                 // are not parsed as this reply.
                 serialPort1.DiscardInBuffer();
@@ -490,11 +487,9 @@ namespace LS
                 bCheckSum = ps.DoCheckSum(bSend);	//求校验和
                 bsnd[6] = bCheckSum[0];	
                 bsnd[7] = bCheckSum[1];
-                // Clearing and setting the threshold before Write means both are in effect when
-                // the answer arrives.
+                // Clearing before Write means no leftover bytes are read as the answer.
                 serialPort1.DiscardInBuffer();
                 serialPort1.DiscardOutBuffer();
-                serialPort1.ReceivedBytesThreshold = 8;
                 serialPort1.Write(bsnd, 0, 8);
                 return true;
             }
@@ -521,7 +516,6 @@ namespace LS
                 bsnd[7] = bCheckSum[1];
                 serialPort1.DiscardInBuffer();
                 serialPort1.DiscardOutBuffer();
-                serialPort1.ReceivedBytesThreshold = 8;
                 serialPort1.Write(bsnd, 0, 8);
                 return true;
             }
