@@ -368,18 +368,18 @@ namespace LS
                     string strInportDevType = "";
                     // The file must carry this exact device description before anything in the
                     // current project is changed.
-                    if (psImportBoundary.sDeviceDescription != "LSPD-GARTATRO")
+                    if (psImportBoundary.sDeviceDescription != "LSPD-LS")
                     {
                         MessageBox.Show("设备类型不匹配！");
                         return;
                     }
-                    // For device types other than 0 and 1 the type name stays empty in the prompt.
+                    // For device types other than 170 and 58 the type name stays empty in the prompt.
                     switch (psImportBoundary.iDeviceType)
                     {
-                        case 0:
-                            strInportDevType = "LSPD-GARTATRO";
+                        case 170:
+                            strInportDevType = "LSPD-LASER";
                             break;
-                        case 1:
+                        case 58:
                             strInportDevType = "LSPD-LED";
                             break;
                     }

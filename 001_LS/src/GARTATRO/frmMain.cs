@@ -205,7 +205,7 @@ namespace LS
 
                 // A file with the wrong description is rejected before any current state is
                 // touched.
-                if (psOpenFile.sDeviceDescription != "LSPD-GARTATRO")
+                if (psOpenFile.sDeviceDescription != "LSPD-LS")
                 {
                     System.Windows.Forms.MessageBox.Show("文件类型错误！");
                     return;
