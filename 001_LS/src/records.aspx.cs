@@ -21,7 +21,7 @@ public partial class records : System.Web.UI.Page
     {
 
         MySqlConnection cn = new MySqlConnection();
-        cn.ConnectionString = "server=203.0.113.10;userid=root;password=YOUR_PASSWORD;database=data;pooling=false;";
+        cn.ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["data"].ConnectionString;
         try
         {
             cn.Open();
@@ -107,7 +107,7 @@ public partial class records : System.Web.UI.Page
     protected void expedyte()
     {
         string connetionString = null;
-        connetionString = "server=203.0.113.10;userid=root;password=YOUR_PASSWORD;database=data;pooling=false;";
+        connetionString = System.Configuration.ConfigurationManager.ConnectionStrings["data"].ConnectionString;
         MySqlConnection cnn = new MySqlConnection(connetionString);
         MySqlConnection cnnx = new MySqlConnection(connetionString);
         MySqlDataReader reader;
@@ -115,7 +115,7 @@ public partial class records : System.Web.UI.Page
         MySqlCommand cmd2 = null;
 
         string connetionString2;
-        connetionString2 = "server=203.0.113.10;initial catalog='Example Growers Xperdyte';persist security info=True;user id=sa;pooling=false;password=YOUR_PASSWORD;";
+        connetionString2 = System.Configuration.ConfigurationManager.ConnectionStrings["erp"].ConnectionString;
 
         SqlConnection cnnd = new SqlConnection(connetionString2);
 
