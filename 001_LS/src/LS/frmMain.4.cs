@@ -1048,6 +1048,9 @@ namespace LS
                         picMain.Invalidate();
                     }
                     break;
+                case 5://移动按钮: the drag starts here; MouseMove pans from it, MouseUp clears it
+                    pMoveStart = e.Location;
+                    break;
             }
         }
         #endregion
