@@ -5,15 +5,15 @@ namespace LS
     /// <summary>
     /// 改变设备类型：170 (0xAA) 或 58 (0x3A)
     /// </summary>
-    public class changeDeviceType : Form
+    public class changeDeviceType : FixedDialog
     {
         public int iDevTypeAfterChanged;
         private static readonly int[] iDeviceTypes = { 170, 58 };
         private ComboBox cmbDeviceType;
 
         public changeDeviceType(int iDeviceType)
+            : base("改变设备类型", 224, 82)
         {
-            Text = "改变设备类型";
             iDevTypeAfterChanged = iDeviceType;
             cmbDeviceType = new ComboBox { Left = 12, Top = 12, Width = 200, DropDownStyle = ComboBoxStyle.DropDownList };
             foreach (int iType in iDeviceTypes)
@@ -25,11 +25,6 @@ namespace LS
             Controls.AddRange(new Control[] { cmbDeviceType, btOK, btCancel });
             AcceptButton = btOK;
             CancelButton = btCancel;
-            ClientSize = new System.Drawing.Size(224, 82);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
         }
     }
 }

@@ -6,15 +6,15 @@ namespace LS
     /// <summary>
     /// 选择连接设备的串口
     /// </summary>
-    public class frmConnect : Form
+    public class frmConnect : FixedDialog
     {
         public ComboBox cmbPort;
         private Button btOK;
         private Button btCancel;
 
         public frmConnect()
+            : base("连接设备", 230, 85)
         {
-            Text = "连接设备";
             Label lbPort = new Label { Text = "串口：", Left = 12, Top = 15, Width = 50 };
             cmbPort = new ComboBox { Left = 65, Top = 12, Width = 150, DropDownStyle = ComboBoxStyle.DropDownList };
             cmbPort.Items.AddRange(SerialPort.GetPortNames());
@@ -24,11 +24,6 @@ namespace LS
             Controls.AddRange(new Control[] { lbPort, cmbPort, btOK, btCancel });
             AcceptButton = btOK;
             CancelButton = btCancel;
-            ClientSize = new System.Drawing.Size(230, 85);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
         }
     }
 }

@@ -5,7 +5,7 @@ namespace LS
     /// <summary>
     /// 修改管理员密码：旧密码须正确，新密码两次输入一致
     /// </summary>
-    public class frmPassword : Form
+    public class frmPassword : FixedDialog
     {
         public TextBox txtOld;
         public TextBox txtNew;
@@ -13,30 +13,24 @@ namespace LS
         private string strPwd;
 
         public frmPassword(string strP)
+            : base("修改密码", 240, 145)
         {
-            Text = "修改密码";
             strPwd = strP;
-            txtOld = AddField("旧密码：", 12);
-            txtNew = AddField("新密码：", 42);
-            txtConfirm = AddField("确认密码：", 72);
+            txtOld = AddPasswordField("旧密码：", 12);
+            txtNew = AddPasswordField("新密码：", 42);
+            txtConfirm = AddPasswordField("确认密码：", 72);
             Button btOK = new Button { Text = "确定", Left = 60, Top = 108 };
             Button btCancel = new Button { Text = "取消", Left = 145, Top = 108, DialogResult = DialogResult.Cancel };
             btOK.Click += btOK_Click;
             Controls.AddRange(new Control[] { btOK, btCancel });
             AcceptButton = btOK;
             CancelButton = btCancel;
-            ClientSize = new System.Drawing.Size(240, 145);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
         }
 
-        private TextBox AddField(string strLabel, int iTop)
+        private TextBox AddPasswordField(string strLabel, int iTop)
         {
-            TextBox txt = new TextBox { Left = 85, Top = iTop, Width = 140, PasswordChar = '*' };
-            Controls.Add(new Label { Text = strLabel, Left = 12, Top = iTop + 3, Width = 70 });
-            Controls.Add(txt);
+            TextBox txt = AddField(strLabel, iTop, 85, 140);
+            txt.PasswordChar = '*';
             return txt;
         }
 

@@ -6,7 +6,7 @@ namespace LS
     /// <summary>
     /// 进度条：frmMain.ThreadFun 每 10ms 调用 ChangeTitle 和 Increase，传输结束时关闭
     /// </summary>
-    public class frmProgress : Form
+    public class frmProgress : FixedDialog
     {
         private frmMain owner;
         private Label lbContent;
@@ -14,6 +14,7 @@ namespace LS
         private Button btCancel;
 
         public frmProgress(frmMain main)
+            : base("", 384, 110)
         {
             owner = main;
             lbContent = new Label { Left = 12, Top = 12, Width = 360 };
@@ -21,11 +22,6 @@ namespace LS
             btCancel = new Button { Text = "取消", Left = 297, Top = 75 };
             btCancel.Click += (s, e) => Close();
             Controls.AddRange(new Control[] { lbContent, progressBar1, btCancel });
-            ClientSize = new System.Drawing.Size(384, 110);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
             Shown += (s, e) => owner.bShow = true;
         }
 

@@ -5,7 +5,7 @@ namespace LS
     /// <summary>
     /// 矩形区域：长度（前方距离）、左宽、右宽，确定前检查输入和范围
     /// </summary>
-    public class frmRectangle : Form
+    public class frmRectangle : FixedDialog
     {
         public TextBox txtLength;
         public TextBox txtLeft;
@@ -13,34 +13,21 @@ namespace LS
         private double dMaxDistance;
 
         public frmRectangle(int iFieldSelected, int iDeviceType, int iOperateMode)
+            : base("矩形", 220, 145)
         {
-            Text = "矩形";
             if (iDeviceType == 170)
                 dMaxDistance = iFieldSelected == 0 ? Program.dLaserZone1Distance : iFieldSelected == 1 ? Program.dLaserZone2Distance : Program.dLaserZone3Distance;
             else
                 dMaxDistance = iFieldSelected == 0 ? Program.dLedZone1Distance : Program.dLedZone2Distance;
-            txtLength = AddField("长度：", 12);
-            txtLeft = AddField("左宽：", 42);
-            txtRight = AddField("右宽：", 72);
+            txtLength = AddField("长度：", 12, 70, 120);
+            txtLeft = AddField("左宽：", 42, 70, 120);
+            txtRight = AddField("右宽：", 72, 70, 120);
             Button btOK = new Button { Text = "确定", Left = 40, Top = 108 };
             Button btCancel = new Button { Text = "取消", Left = 125, Top = 108, DialogResult = DialogResult.Cancel };
             btOK.Click += btOK_Click;
             Controls.AddRange(new Control[] { btOK, btCancel });
             AcceptButton = btOK;
             CancelButton = btCancel;
-            ClientSize = new System.Drawing.Size(220, 145);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
-        }
-
-        private TextBox AddField(string strLabel, int iTop)
-        {
-            TextBox txt = new TextBox { Left = 70, Top = iTop, Width = 120 };
-            Controls.Add(new Label { Text = strLabel, Left = 12, Top = iTop + 3, Width = 55 });
-            Controls.Add(txt);
-            return txt;
         }
 
         private void btOK_Click(object sender, System.EventArgs e)

@@ -5,15 +5,15 @@ namespace LS
     /// <summary>
     /// 设置：绘图区的旋转角度（0、90、-90、180）
     /// </summary>
-    public class frmSetup : Form
+    public class frmSetup : FixedDialog
     {
         public int iRotation;
         private static readonly int[] iAngles = { 0, 90, -90, 180 };
         private RadioButton[] rbAngles = new RadioButton[4];
 
         public frmSetup(int iRotate)
+            : base("设置", 224, 187)
         {
-            Text = "设置";
             iRotation = iRotate;
             GroupBox gbRotation = new GroupBox { Text = "旋转角度", Left = 12, Top = 12, Width = 200, Height = 130 };
             for (int i = 0; i < 4; i++)
@@ -31,11 +31,6 @@ namespace LS
             Controls.AddRange(new Control[] { gbRotation, btOK, btCancel });
             AcceptButton = btOK;
             CancelButton = btCancel;
-            ClientSize = new System.Drawing.Size(224, 187);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
         }
     }
 }

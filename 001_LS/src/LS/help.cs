@@ -5,20 +5,15 @@ namespace LS
     /// <summary>
     /// 帮助：软件名称和版本
     /// </summary>
-    public class help : Form
+    public class help : FixedDialog
     {
         public help()
+            : base("帮助", 284, 95)
         {
-            Text = "帮助";
             Label lbAbout = new Label { Text = "LS型激光雷达配置软件V1.4", Left = 12, Top = 20, Width = 260, TextAlign = System.Drawing.ContentAlignment.MiddleCenter };
             Button btOK = new Button { Text = "确定", Left = 105, Top = 60, DialogResult = DialogResult.OK };
             Controls.AddRange(new Control[] { lbAbout, btOK });
             AcceptButton = btOK;
-            ClientSize = new System.Drawing.Size(284, 95);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
         }
     }
 }
