@@ -134,7 +134,9 @@ namespace LS.Tests
                 Assert.Equal(0, f.iCurrentMachineActiveFieldSet);
                 Assert.True(Ui.Get<bool>(f, "bConfig"));
                 Ui.Call(f, "btDisconnect_Click");
-                Until(() => f.iCommunictionMode == 2, 5000);
+                Assert.Equal(2, f.iCommunictionMode);
+                var stopped = Stopwatch.StartNew();
+                Until(() => stopped.ElapsedMilliseconds > 1500, 5000);   // as a user would, after the last frame
                 Disconnect(f);
             });
         }

@@ -711,6 +711,7 @@ namespace LS
                                     InitTools();
                                     MessageBox.Show("设备断开失败！");
                                 });
+                                Invoke(myDelegateWithoutParameter);
                             }
                             else
                             {
