@@ -7,9 +7,12 @@ cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
 dotnet build All.slnx -c Release -nologo -v q -clp:ErrorsOnly || { echo "0 passed, 1 failed"; exit 1; }
 if [ -z "${DISPLAY:-}" ]; then
-  Xvfb :97 -screen 0 1280x1024x24 >/dev/null 2>&1 &
-  export DISPLAY=:97
-  sleep 1
+  shown=$(mktemp)
+  Xvfb -displayfd 3 -screen 0 1280x1024x24 3>"$shown" >/dev/null 2>&1 &
+  xvfb=$!
+  trap 'kill $xvfb' EXIT
+  for i in $(seq 50); do [ -s "$shown" ] && break; sleep 0.1; done
+  export DISPLAY=:$(cat "$shown")
 fi
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 preload=$(ls "$PWD"/stubs/scanner/bin/Release/libptyioctl.so 2>/dev/null || true)
