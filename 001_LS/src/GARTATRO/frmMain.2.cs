@@ -575,12 +575,12 @@ namespace LS
                 }
                 else if (r.Bottom > 0 && r.Top >= 0)
                 {
-                    if (dSl < Math.Abs(r.Bottom) / (iCenterY - 5)) dSl = Math.Abs(r.Bottom) / (iCenterY - 5);
+                    if (dSl < Math.Abs(r.Bottom) * 100 / (iCty - 5)) dSl = Math.Abs(r.Bottom) * 100 / (iCty - 5);
                 }
                 else
                 {
-                    if (dSl < Math.Abs(r.Bottom) / (iCenterY - 5)) dSl = Math.Abs(r.Bottom) / (iCenterY - 5);
-                    if (dSl < Math.Abs(r.Top) / 18.0f) dSl = Math.Abs(r.Top) / 18.0f;
+                    if (dSl < Math.Abs(r.Bottom) * 100 / (iCty - 5)) dSl = Math.Abs(r.Bottom) * 100 / (iCty - 5);
+                    if (dSl < Math.Abs(r.Top) * 100 / 18.0f) dSl = Math.Abs(r.Top) * 100 / 18.0f;
                 }
 
                 ArrayList alPz1 = new ArrayList();
