@@ -200,9 +200,9 @@ namespace LS
                     Thread.Sleep(1);
                     System.Windows.Forms.Application.DoEvents();
                 }
-                // psUpdate replaces ps whichever flag ended the wait, so after a cancel or timeout
-                // ps holds whatever sets were filled in so far.
-                ps = psUpdate;
+                // psUpdate replaces ps only when the read completed; a cancel or timeout keeps it.
+                if (bDone)
+                    ps = psUpdate;
                 GetConfiguration(ps);
 
                 // fsCurrent must be set before each saveRedoOrUndoStep call, because the step is
@@ -293,15 +293,18 @@ namespace LS
         private void tsmADC_Click(object sender, EventArgs e)
         {
             bReadAdcDone = false;
+            bCancel = false;
+            bOverTime = false;
             iCommunictionMode = 7;
             ReadSignalAmplitude(1);
-            // Pumps messages until the receive side sets bReadAdcDone. This loop has no other
-            // exit.
-            while (!bReadAdcDone)
+            // Pumps messages until the receive side sets bReadAdcDone, or the wait is cancelled,
+            // times out, or the port is closed.
+            while (!bReadAdcDone && !bCancel && !bOverTime && serialPort1.IsOpen)
             {
                 Thread.Sleep(10);
                 System.Windows.Forms.Application.DoEvents();
             }
+            if (!bReadAdcDone) return;
             frmAdcShow frmAdc = new frmAdcShow(iADCBase, iADC, this);
             frmAdc.ShowDialog();
             bReadAdcDone = false;
