@@ -352,7 +352,7 @@ namespace LS
                     }
                 case -90:
                     {
-                        dis = distance / (picMain.Height - 50);
+                        dis = distance / (picMain.Height / 2 - 50);
                         if (rec.Bottom <= 0 && rec.Top < 0)
                         {
                             disVer = Math.Abs(rec.Top) / 180;
