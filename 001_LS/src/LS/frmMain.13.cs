@@ -1210,7 +1210,7 @@ namespace LS
             this.fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             this.fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             this.fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            this.fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            this.fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             this.fsCurrent.pfProtectZone3 = new System.Drawing.PointF[Program.iPointCount];
             this.fsCurrent.pfAllProtectZone3 = new System.Drawing.PointF[Program.iPointCount];
             // fsCurrent now holds a new value, so it must be written back into ps.alFieldSets, or
