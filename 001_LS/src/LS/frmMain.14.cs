@@ -31,7 +31,7 @@ namespace LS
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             // The fresh set replaces whatever sits at iCurrentFieldSet, not a fixed slot. This
@@ -67,7 +67,7 @@ namespace LS
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
@@ -96,7 +96,7 @@ namespace LS
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
@@ -125,7 +125,7 @@ namespace LS
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
@@ -154,7 +154,7 @@ namespace LS
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
@@ -183,7 +183,7 @@ namespace LS
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
@@ -212,7 +212,7 @@ namespace LS
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
@@ -241,7 +241,7 @@ namespace LS
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
@@ -270,7 +270,7 @@ namespace LS
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
@@ -299,7 +299,7 @@ namespace LS
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
@@ -328,7 +328,7 @@ namespace LS
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
