@@ -265,9 +265,9 @@ namespace LS
                 int iSize = 5 * psScan.iGridWidth / psScan.iGridWidthReal;
                 Rectangle rect = new Rectangle(iScanCenterX - iSize, iScanCenterY - iSize, iSize * 2, iSize * 2);
                 if (psScan.dEnd == 0)
-                    ps.dEnd = 225;
+                    psScan.dEnd = 225;
                 if (psScan.dStart == 0)
-                    ps.dStart = -45;
+                    psScan.dStart = -45;
 
                 g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
@@ -599,7 +599,7 @@ namespace LS
         {
             if (strf != "")
             {
-                FileStream fs = new FileStream(strfile, FileMode.Create, FileAccess.Write, FileShare.None);
+                FileStream fs = new FileStream(strf, FileMode.Create, FileAccess.Write, FileShare.None);
                 BinaryFormatter bf = new BinaryFormatter();
                 bf.Serialize(fs, ps);
                 fs.Close();
