@@ -456,7 +456,7 @@ namespace LS
                                 }
                                 iCount = 0;
 
-                                serialPort1.Read(bDatasHaveRead, 0, length);
+                                serialPort1.Read(bDatasHaveRead, 0, Math.Min(length, bDatasHaveRead.Length));
                                 bResult = serialPortBuildConnection(bDatasHaveRead);//4.检查响应，判断类型是否兼容
                             }
                             break;
@@ -522,7 +522,7 @@ namespace LS
                                     length = serialPort1.BytesToRead;
                                 }
                                 iCount = 0;
-                                serialPort1.Read(bDatasHaveRead, 0, length);
+                                serialPort1.Read(bDatasHaveRead, 0, Math.Min(length, bDatasHaveRead.Length));
                                 if (iOperateMode == 0 || iOperateMode == 1)
                                 {
                                     serialPortDownload1(bDatasHaveRead);
@@ -568,13 +568,14 @@ namespace LS
                                     }
                                 }
                                 iCount = 0;
-                                serialPort1.Read(bDatasHaveRead, 0, length);
+                                serialPort1.Read(bDatasHaveRead, 0, Math.Min(length, bDatasHaveRead.Length));
                                 serialPortUpload(bDatasHaveRead);
                             }
                             break;
                         case 5://通信状态 - 迷你边界扫描
                             if (iSendCount > 10)
                             {
+                                iSendCount = 0;
                                 iTimesToBreak++;
                                 serialPort1.DiscardInBuffer();
                                 serialPort1.DiscardOutBuffer();
@@ -603,13 +604,14 @@ namespace LS
                                     }
                                 }
                                 iCount = 0;
-                                serialPort1.Read(bDatasHaveRead, 0, length);
+                                serialPort1.Read(bDatasHaveRead, 0, Math.Min(length, bDatasHaveRead.Length));
                                 serialPortMiniBoundaryScan(bDatasHaveRead);
                             }
                             break;
                         case 6://通信状态 - 边界扫描
                             if (iSendCount > 10)
                             {
+                                iSendCount = 0;
                                 iTimesToBreak++;
                                 serialPort1.DiscardInBuffer();
                                 serialPort1.DiscardOutBuffer();
@@ -624,7 +626,7 @@ namespace LS
                                     length = serialPort1.BytesToRead;
                                 }
                                 iCount = 0;
-                                serialPort1.Read(bDatasHaveRead, 0, length);
+                                serialPort1.Read(bDatasHaveRead, 0, Math.Min(length, bDatasHaveRead.Length));
                                 serialPortBoundaryScanDataHandle(bDatasHaveRead);
                             }
                             break;
@@ -659,7 +661,7 @@ namespace LS
                                     }
                                 }
                                 iCount = 0;
-                                serialPort1.Read(bDatasHaveRead, 0, length);
+                                serialPort1.Read(bDatasHaveRead, 0, Math.Min(length, bDatasHaveRead.Length));
                                 serialPortRealTimeDetectReadConfig(bDatasHaveRead);
                             }
                             break;
@@ -695,7 +697,7 @@ namespace LS
                                     }
                                 }
                                 iCount = 0;
-                                serialPort1.Read(bDatasHaveRead, 0, length);
+                                serialPort1.Read(bDatasHaveRead, 0, Math.Min(length, bDatasHaveRead.Length));
                                 serialPortRealTimeDetectDataHandle(bDatasHaveRead);
                             }
                             break;
@@ -724,7 +726,7 @@ namespace LS
                                     iCount++;
                                 }
                                 iCount = 0;
-                                serialPort1.Read(bDatasHaveRead, 0, length);
+                                serialPort1.Read(bDatasHaveRead, 0, Math.Min(length, bDatasHaveRead.Length));
                                 bResult = serialPortDisconnect(bDatasHaveRead);//6.收到设备响应，关闭串口1
                             }
                             break;
@@ -786,6 +788,7 @@ namespace LS
                {
                    MessageBox.Show(ex.Message);
                });
+                Invoke(myDelegateWithoutParameter);
             }
         }
         /// <summary>
@@ -849,13 +852,13 @@ namespace LS
                         {
                             iTimesToBreak++;
                         }
-                        serialPort1.Read(bDatasHaveRead, 0, length);
+                        serialPort1.Read(bDatasHaveRead, 0, Math.Min(length, bDatasHaveRead.Length));
                         serialPortBuildConnection(bDatasHaveRead);//4.检查响应，判断类型是否兼容
                         break;
                     case 2://通信状态 - 通信建立 - 可用，未上电
                         // Idle: bytes that arrive unasked are read and dropped so they do not sit
                         // in front of the next reply.
-                        serialPort1.Read(bDatasHaveRead, 0, length);
+                        serialPort1.Read(bDatasHaveRead, 0, Math.Min(length, bDatasHaveRead.Length));
                         serialPort1.DiscardInBuffer();
                         break;
                     case 3://通信状态 - 读取参数 - LSPD-LS 自动上电
@@ -906,7 +909,7 @@ namespace LS
                                 length = serialPort1.BytesToRead;
                             }
                             iCount = 0;
-                            serialPort1.Read(bDatasHaveRead, 0, length);
+                            serialPort1.Read(bDatasHaveRead, 0, Math.Min(length, bDatasHaveRead.Length));
                             if (iOperateMode == 0 || iOperateMode == 1)
                             {
                                 serialPortDownload1(bDatasHaveRead);
@@ -948,13 +951,14 @@ namespace LS
                                 }
                             }
                             iCount = 0;
-                            serialPort1.Read(bDatasHaveRead, 0, length);
+                            serialPort1.Read(bDatasHaveRead, 0, Math.Min(length, bDatasHaveRead.Length));
                             serialPortUpload(bDatasHaveRead);
                         }
                         break;
                     case 5://通信状态 - 迷你边界扫描
                         if (iSendCount > 10)
                         {
+                            iSendCount = 0;
                             iTimesToBreak++;
                             serialPort1.DiscardInBuffer();
                             serialPort1.DiscardOutBuffer();
@@ -981,13 +985,14 @@ namespace LS
                                 }
                             }
                             iCount = 0;
-                            serialPort1.Read(bDatasHaveRead, 0, length);
+                            serialPort1.Read(bDatasHaveRead, 0, Math.Min(length, bDatasHaveRead.Length));
                             serialPortMiniBoundaryScan(bDatasHaveRead);
                         }
                         break;
                     case 6://通信状态 - 边界扫描
                         if (iSendCount > 10)
                         {
+                            iSendCount = 0;
                             iTimesToBreak++;
                             serialPort1.DiscardInBuffer();
                             serialPort1.DiscardOutBuffer();
@@ -1002,7 +1007,7 @@ namespace LS
                                 length = serialPort1.BytesToRead;
                             }
                             iCount = 0;
-                            serialPort1.Read(bDatasHaveRead, 0, length);
+                            serialPort1.Read(bDatasHaveRead, 0, Math.Min(length, bDatasHaveRead.Length));
                             serialPortBoundaryScanDataHandle(bDatasHaveRead);
                         }
                         break;
@@ -1037,7 +1042,7 @@ namespace LS
                                 }
                             }
                             iCount = 0;
-                            serialPort1.Read(bDatasHaveRead, 0, length);
+                            serialPort1.Read(bDatasHaveRead, 0, Math.Min(length, bDatasHaveRead.Length));
                             serialPortRealTimeDetectReadConfig(bDatasHaveRead);
                         }
                         break;
@@ -1071,7 +1076,7 @@ namespace LS
                                 }
                             }
                             iCount = 0;
-                            serialPort1.Read(bDatasHaveRead, 0, length);
+                            serialPort1.Read(bDatasHaveRead, 0, Math.Min(length, bDatasHaveRead.Length));
                             serialPortRealTimeDetectDataHandle(bDatasHaveRead);
                         }
                         break;
@@ -1087,8 +1092,8 @@ namespace LS
                             InitTools();
                             MessageBox.Show("断开设备失败！");
                         }
-                        serialPort1.Read(bDatasHaveRead, 0, length);
-                        serialPortDisconnect(bDatasHaveRead);//6.收到设备响应，关闭串口1
+                        serialPort1.Read(bDatasHaveRead, 0, Math.Min(length, bDatasHaveRead.Length));
+                        if (serialPortDisconnect(bDatasHaveRead)) timer4.Enabled = false;//6.收到设备响应，关闭串口1
                         break;
                 }
 
