@@ -102,14 +102,15 @@ namespace LS
                                             {
                                                 continue;
                                             }
-                                            point.p.X += dx;
-                                            point.p.Y += dy;
                                             oldid = point.id;
-                                            point.id = newid;
                                             // Same order as for the grabbed point: empty the old
                                             // slot first, so a point whose slot id does not change
                                             // is written back rather than lost.
-                                            pProtectField[oldid] = PointF.Empty;
+                                            if (pProtectField[oldid] == point.p)
+                                                pProtectField[oldid] = PointF.Empty;
+                                            point.p.X += dx;
+                                            point.p.Y += dy;
+                                            point.id = newid;
                                             pProtectField[newid] = point.p;
                                             alSelected[j] = point;
                                         }
@@ -655,10 +656,8 @@ namespace LS
                     // drawn.
                     recSelected.Width = Math.Abs(e.X - this.pSelRectLeft.X);
                     recSelected.Height = Math.Abs(e.Y - this.pSelRectLeft.Y);
-                    if (e.X < this.pSelRectLeft.X)
-                        recSelected.X = e.X;
-                    if (e.Y < this.pSelRectLeft.Y)
-                        recSelected.Y = e.Y;
+                    recSelected.X = e.X < this.pSelRectLeft.X ? e.X : this.pSelRectLeft.X;
+                    recSelected.Y = e.Y < this.pSelRectLeft.Y ? e.Y : this.pSelRectLeft.Y;
                     this.tsbCopy.Enabled = false;
                 }
                 picMain.Invalidate();
