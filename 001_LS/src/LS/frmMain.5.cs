@@ -744,6 +744,7 @@ namespace LS
             {
                 dAngel = getAngel(x, y);
                 PointF p = getPoint(dAngel, x, y);
+                if (p.IsEmpty) return;
                 // The angle is taken again from the rebuilt point because getPoint may have moved
                 // it onto the -45 or 225 ray, and the stored index must match where the point
                 // actually lies.
