@@ -81,6 +81,8 @@ namespace LS
                     }
                     if (!pProtectField[i].IsEmpty)
                         pProtectField[i].X += ps.iGridWidth;
+                    if (!pProtectZone3[i].IsEmpty)
+                        pProtectZone3[i].X += ps.iGridWidth;
                 }
                 picMain.Invalidate();
             }
@@ -383,6 +385,7 @@ namespace LS
                     {
                         pAlarmField[j] = PhysicsToScreen(fsCurrent.pfProtectZone2[j]);
                         pProtectField[j] = PhysicsToScreen(fsCurrent.pfProtectZone1[j]);
+                        pProtectZone3[j] = PhysicsToScreen(fsCurrent.pfProtectZone3[j]);
                     }
                 }
             }
