@@ -113,7 +113,7 @@ namespace LS
             this.AcceptButton = this.btLogin;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.btLogout;
+            this.CancelButton = this.btCancel;
             this.ClientSize = new System.Drawing.Size(551, 180);
             this.Controls.Add(this.btCancel);
             this.Controls.Add(this.btLogout);
