@@ -593,6 +593,7 @@ namespace LS
 				ptScreen[(int)oldId] = PointF.Empty;
 				ptScreen[id] = screenPoint;
 				this.ptPhysics[(int)oldId] = PointF.Empty;
+				this.ptPhysics[id] = new PointF((float)newX, (float)newY);
 				index = lvPoints.Items.IndexOf(listViewItem);
 				// Keeps one row per index: another row already holding the new index is dropped.
 				// The loop stops at the first match because that rule means there can be at most
@@ -615,7 +616,7 @@ namespace LS
 					double value2;
 					bool xValid = double.TryParse(txtX.Text, out value);
 					bool yValid = double.TryParse(txtY.Text, out value2);
-					if (xValid && !yValid)
+					if (!xValid || !yValid)
 					{
 						MessageBox.Show("坐标输入错误请重行输入");
 						return;
@@ -747,7 +748,7 @@ namespace LS
 					double value2;
 					bool radiusValid = double.TryParse(txtR.Text, out value);
 					bool angleValid = double.TryParse(txtAgl.Text, out value2);
-					if (angleValid && !radiusValid)
+					if (!angleValid || !radiusValid)
 					{
 						MessageBox.Show("坐标输入错误，请重新输入");
 						return;
@@ -947,6 +948,8 @@ namespace LS
 			iCurstep = alEdit.Add(es);
 			toolStripButton1.Enabled = true;
 			toolStripButton1.Image = Resources.撤销;
+			toolStripButton2.Enabled = false;
+			toolStripButton2.Image = Resources.恢复禁;
 		}
 
 		private void lvPoints_ColumnClick(object sender, ColumnClickEventArgs e)
@@ -1016,6 +1019,7 @@ namespace LS
 		private void btAddAgl_Click(object sender, EventArgs e)
 		{
 			bEdit = false;
+			bSaved = false;
 			double angle = 0.0;
 			double.TryParse(txtAgl.Text, out angle);
 			angle += Program.dAngleResolution;
@@ -1045,6 +1049,7 @@ namespace LS
 		private void btSubAgl_Click(object sender, EventArgs e)
 		{
 			bEdit = false;
+			bSaved = false;
 			double angle = 0.0;
 			double.TryParse(txtAgl.Text, out angle);
 			angle -= Program.dAngleResolution;
@@ -1067,6 +1072,7 @@ namespace LS
 		private void btAddR_Click(object sender, EventArgs e)
 		{
 			bEdit = false;
+			bSaved = false;
 			double radius = 0.0;
 			double.TryParse(txtR.Text, out radius);
 			radius += 1.0;
@@ -1087,6 +1093,7 @@ namespace LS
 		private void btSubR_Click(object sender, EventArgs e)
 		{
 			bEdit = false;
+			bSaved = false;
 			double radius = 0.0;
 			double.TryParse(txtR.Text, out radius);
 			radius -= 1.0;
