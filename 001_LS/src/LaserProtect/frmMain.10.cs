@@ -177,8 +177,9 @@ namespace LaserProtect
                     Thread.Sleep(1);
                     Application.DoEvents();
                 }
-                // ps is replaced whenever the loop exits, including after a cancel or a timeout.
-                ps = psUpdate;
+                // ps is replaced only when the read completed; a cancel or a timeout keeps it.
+                if (bDone)
+                    ps = psUpdate;
                 GetConfiguration(ps);
                 // getMinEnableFieldSetNumber returns -1 when no field set is enabled. In that case
                 // the drawing points are left unchanged.
@@ -252,16 +253,20 @@ namespace LaserProtect
         private void tsmADC_Click(object sender, EventArgs e)
         {
             bReadAdcDone = false;
+            bOverTime = false;
             iCommunictionMode = 7;
             ReadSignalAmplitude(1);
-            while (!bReadAdcDone)
+            while (!bReadAdcDone && !bOverTime && serialPort1.IsOpen)
             {
                 Thread.Sleep(10);
                 Application.DoEvents();
                 
             }
-            frmAdcShow frm = new frmAdcShow(iADCBase, iADC, this);
-            frm.ShowDialog();
+            if (bReadAdcDone)
+            {
+                frmAdcShow frm = new frmAdcShow(iADCBase, iADC, this);
+                frm.ShowDialog();
+            }
             // The flag is cleared again so that the next request waits for a fresh reply.
             bReadAdcDone = false;
         }
