@@ -579,12 +579,10 @@ namespace LaserProtect
                     Thread.Sleep(1000);
                     return;
                 }
-                // Every reply is read into this fixed 1200-byte buffer, so a single read must stay
-                // at or under 1200 bytes; the longest wait below is for 1090 bytes. If more than
-                // 1200 bytes are pending, Read with that count throws, and the empty catch
-                // swallows it.
-                byte[] data = new byte[1200];
+                // Every reply is read into a buffer of at least 1200 bytes, grown to hold all bytes
+                // pending at this point; the longest wait below is for 1090 bytes.
                 int pos = serialPort1.BytesToRead;
+                byte[] data = new byte[Math.Max(1200, pos)];
 
                 // iCommunictionMode decides which handler gets the bytes: 1 connect, 2 discard, 3
                 // download, 4 upload, 5 mini boundary scan, 6 boundary scan, 7 live-monitor
