@@ -700,9 +700,9 @@ namespace LaserProtect
                     // Addition binds tighter than the shift, so the whole address is shifted. For
                     // group 1, the start address 1024 is sent as 0x04 0x00 and the end address
                     // 2105 as 0x08 0x39.
-                    bProtectZone[2] = (byte)(1024 + ((iZoneGroup - 1) * 1082 * 3) >> 8);
+                    bProtectZone[2] = (byte)((1024 + ((iZoneGroup - 1) * 1082 * 3)) >> 8);
                     bProtectZone[3] = (byte)(1024 + ((iZoneGroup - 1) * 1082 * 3));
-                    bProtectZone[4] = (byte)(1024 + ((iZoneGroup - 1) * 1082 * 3 + 1081) >> 8);
+                    bProtectZone[4] = (byte)((1024 + ((iZoneGroup - 1) * 1082 * 3 + 1081)) >> 8);
                     bProtectZone[5] = (byte)(1024 + ((iZoneGroup - 1) * 1082 * 3 + 1081));
                     // The checksum is taken over the 8-byte array while bytes 6-7 are still zero.
                     // It is then written into bsnd[6..7].
@@ -717,9 +717,9 @@ namespace LaserProtect
                     if (iZoneGroup == 10) bProtectZone[1] = 0x94;
                     else if (iZoneGroup == 16) bProtectZone[1] = 0x08;
                     else bProtectZone[1] = (byte)(iZoneGroup * 16 + 0x08);
-                    bProtectZone[2] = (byte)(2106 + ((iZoneGroup - 1) * 1082 * 3) >> 8);
+                    bProtectZone[2] = (byte)((2106 + ((iZoneGroup - 1) * 1082 * 3)) >> 8);
                     bProtectZone[3] = (byte)(2106 + ((iZoneGroup - 1) * 1082 * 3));
-                    bProtectZone[4] = (byte)(2106 + ((iZoneGroup - 1) * 1082 * 3 + 1081) >> 8);
+                    bProtectZone[4] = (byte)((2106 + ((iZoneGroup - 1) * 1082 * 3 + 1081)) >> 8);
                     bProtectZone[5] = (byte)(2106 + ((iZoneGroup - 1) * 1082 * 3 + 1081));
                     bCheck = ps.DoCheckSum(bProtectZone);
                     bProtectZone.CopyTo(bsnd, 0);
@@ -732,9 +732,9 @@ namespace LaserProtect
                     if (iZoneGroup == 10) bProtectZone[1] = 0x96;
                     else if (iZoneGroup == 16) bProtectZone[1] = 0x09;
                     else bProtectZone[1] = (byte)(iZoneGroup * 16 + 0x09);
-                    bProtectZone[2] = (byte)(3188 + ((iZoneGroup - 1) * 1082 * 3) >> 8);
+                    bProtectZone[2] = (byte)((3188 + ((iZoneGroup - 1) * 1082 * 3)) >> 8);
                     bProtectZone[3] = (byte)(3188 + ((iZoneGroup - 1) * 1082 * 3));
-                    bProtectZone[4] = (byte)(3188 + ((iZoneGroup - 1) * 1082 * 3 + 1081) >> 8);
+                    bProtectZone[4] = (byte)((3188 + ((iZoneGroup - 1) * 1082 * 3 + 1081)) >> 8);
                     bProtectZone[5] = (byte)(3188 + ((iZoneGroup - 1) * 1082 * 3 + 1081));
                     bCheck = ps.DoCheckSum(bProtectZone);
                     bProtectZone.CopyTo(bsnd, 0);
