@@ -132,7 +132,7 @@ namespace LaserProtect
                             // The reply expected for a zone-group header has the group number in
                             // the high nibble and 0xa in the low nibble. Group one is 0x1a and
                             // group twelve is 0xca. Group sixteen wraps to 0x0a. Group three
-                            // compares against iInfoSoftVerBit instead of a literal.
+                            // is 0x3a.
                             case 3:														//区域组一配置
                                 if (bDatasHaveGot[1] == 0x1a)
                                 {
@@ -160,10 +160,9 @@ namespace LaserProtect
                                 }
                                 break;
                             case 5:														//区域组三配置
-                                // Group three's header reply is compared with the field
-                                // iInfoSoftVerBit. Every other header step compares against a
-                                // fixed byte.
-                                if (bDatasHaveGot[1] == this.iInfoSoftVerBit)
+                                // Group three's header reply is 0x3a. Like every other header
+                                // step, it compares against a fixed byte.
+                                if (bDatasHaveGot[1] == 0x3a)
                                 {
                                     this.iProgressValue += 1;
                                     this.strContent = "区域组四配置";
@@ -502,15 +501,13 @@ namespace LaserProtect
                             case 19:
                                 // The warning reply for group n is (16(n + 1) - 1) mod 256. Group
                                 // five gives 95. Group sixteen gives 271 mod 256 = 15. Most
-                                // protection replies are one below their warning reply. Group
-                                // three uses the field iInfoHardVerBit, and groups ten and
-                                // fourteen use 160 and 224.
+                                // protection replies are one below their warning reply. Groups
+                                // ten and fourteen use 160 and 224.
                                 if (bDatasHaveGot[1] == 30)
                                 {
-                                    // The next step is taken from iInfoDevTypeBit rather than a
-                                    // literal. The group-one warning reply is matched only by case
-                                    // 20.
-                                    this.iProgressValue = this.iInfoDevTypeBit;
+                                    // The next step is 20. The group-one warning reply is matched
+                                    // only by case 20.
+                                    this.iProgressValue = 20;
                                     this.strContent = "区域组一告警区边界";
                                     serialPortDownloadProtectZone(1, 2);
                                 }
@@ -755,9 +752,9 @@ namespace LaserProtect
                                 }
                                 break;
                             case 23:
-                                // Group three's protection reply is compared with the field
-                                // iInfoHardVerBit. Its warning reply in case 24 is the literal 63.
-                                if (bDatasHaveGot[1] == this.iInfoHardVerBit)
+                                // Group three's protection reply is 62. Its warning reply in
+                                // case 24 is the literal 63.
+                                if (bDatasHaveGot[1] == 62)
                                 {
                                     this.strContent = "区域组三告警区边界";
                                     this.iProgressValue = 24;
