@@ -155,11 +155,18 @@ namespace LaserProtect
                 bsnd[7] = tempHEX22[1];
                 iSendBytesCount = 8;
                 iReceiveBytesCount = 8;
-                // Stale bytes are dropped so that the next reply read belongs to this command.
-                serialPort1.DiscardInBuffer();
-                serialPort1.DiscardOutBuffer();
-                // This is sent only on the serial port even when UDP is selected.
-                serialPort1.Write(bsnd, 0, 8);
+                // Selection 1 means UDP; any other value uses the serial port.
+                if (iCommunicationSelection == 1)
+                {
+                    udpClient.Send(bsnd, 8, RadarEndPoint);
+                }
+                else
+                {
+                    // Stale bytes are dropped so that the next reply read belongs to this command.
+                    serialPort1.DiscardInBuffer();
+                    serialPort1.DiscardOutBuffer();
+                    serialPort1.Write(bsnd, 0, 8);
+                }
                 // Mode 12 sends the reply to DeviceAngResChangeDataHanle.
                 iCommunictionMode = 12;
             }
