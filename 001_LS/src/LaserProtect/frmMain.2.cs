@@ -569,7 +569,7 @@ namespace LaserProtect
         {
             if (strf != "")
             {
-                FileStream fs = new FileStream(strfile, FileMode.Create, FileAccess.Write, FileShare.None);
+                FileStream fs = new FileStream(strf, FileMode.Create, FileAccess.Write, FileShare.None);
                 //序列化
                 BinaryFormatter formatter = new BinaryFormatter();
                 formatter.Serialize(fs, ps);
@@ -598,7 +598,7 @@ namespace LaserProtect
                     if (structHDR.dbch_devicetype == 3)  // DBT_DEVTYP_PORT
                     {
                         ptr = m.LParam;
-                        string strDev = Marshal.PtrToStringUni((IntPtr)((int)ptr.ToInt32() + Marshal.SizeOf(typeof(DEV_BROADCAST_PORT_Fixed))));
+                        string strDev = Marshal.PtrToStringUni((IntPtr)(ptr.ToInt64() + Marshal.SizeOf(typeof(DEV_BROADCAST_PORT_Fixed))));
                         if (serialPort1.IsOpen) serialPort1.Close();
                         serialPort1.PortName = strDev;
                     }
