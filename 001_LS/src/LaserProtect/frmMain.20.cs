@@ -102,6 +102,7 @@ namespace LaserProtect
                             {
                                 if (iSendCount > 10)
                                 {
+                                    iSendCount = 0;
                                     iTimesToBreak++;
                                     serialPort1.DiscardInBuffer();
                                     serialPort1.DiscardOutBuffer();
@@ -246,6 +247,7 @@ namespace LaserProtect
                                             MessageBox.Show("设备断开失败！");
                                         }
                                     );
+                                    Invoke(myDelegateWithoutParameter);
                                 }
                                 else
                                 {
@@ -278,6 +280,9 @@ namespace LaserProtect
                                              MessageBox.Show("设备软件版本查询失败,连接终止！");
                                          }
                                     );
+                                    bBreak = true;
+                                    if (serialPort1.IsOpen) serialPort1.Close();
+                                    Invoke(myDelegateWithoutParameter);
                                 }
                                 else
                                 {
@@ -290,6 +295,8 @@ namespace LaserProtect
                                     iCount = 0;
                                     bbRead = new byte[count];
                                     serialPort1.Read(bbRead, 0, count);
+
+                                    serialDeviceSoftwareVersionQueryHandle(bbRead);
                                 }
                                 break;
                             }
@@ -311,6 +318,7 @@ namespace LaserProtect
                                             MessageBox.Show("连接已建立，但设备软件版本查询失败！");
                                         }
                                     );
+                                    Invoke(myDelegateWithoutParameter);
                                 }
                                 else
                                 {
@@ -345,6 +353,7 @@ namespace LaserProtect
                                             MessageBox.Show("修改角度分辨率失败！");
                                         }
                                     );
+                                    Invoke(myDelegateWithoutParameter);
                                 }
                                 else
                                 {
@@ -429,11 +438,20 @@ namespace LaserProtect
             catch (Exception erre)
             {
                 RadarSerialPortName = "";
+                try { if (serialPort1.IsOpen) serialPort1.Close(); } catch { }
+                iSendCount = 0;
+                iTimesToBreak = 0;
+                iCount = 0;
+                iCommunictionMode = 0;
+                bCommunicating = false;
+                bConnecting = false;
                 myDelegateWithoutParameter = new DelegateWithoutParameter(() =>
                     {
+                        InitTools();
                         MessageBox.Show(erre.Message);
                     }
                 );
+                Invoke(myDelegateWithoutParameter);
             }
         }
         
@@ -747,6 +765,7 @@ namespace LaserProtect
                         {
                             if (iSendCount > 10)
                             {
+                                iSendCount = 0;
                                 iTimesToBreak += 1;
                                 serialPort1.DiscardInBuffer();
                                 serialPort1.DiscardOutBuffer();
@@ -786,6 +805,7 @@ namespace LaserProtect
                         {
                             if (iSendCount > 10)
                             {
+                                iSendCount = 0;
                                 iTimesToBreak += 1;
                                 serialPort1.DiscardInBuffer();
                                 serialPort1.DiscardOutBuffer();
