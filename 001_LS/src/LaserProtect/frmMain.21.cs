@@ -35,7 +35,7 @@ namespace LaserProtect
                                 // ends the loop instead.
                                 byte[] bRecvBuffer = udpClient.Receive(ref RadarEndPoint);
                                 bBreak = SerialPortBuildConnection(bRecvBuffer);
-                                bFirstGetData = false;
+                                bFirstGetData = true;
                             }
                             catch (System.Exception e1)
                             {
