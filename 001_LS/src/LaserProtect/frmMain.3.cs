@@ -6,6 +6,7 @@ using System.IO.Ports;
 using System.Management;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
@@ -263,12 +264,58 @@ namespace LaserProtect
                 if (fileStream.Length > 0L)
                 {
                     BinaryFormatter binaryFormatter = new BinaryFormatter();
+                    binaryFormatter.Binder = new ProjectFileBinder();
                     psOpenFile = (ProjectSerialize)binaryFormatter.Deserialize(fileStream);
                 }
                 fileStream.Close();
                 return true;
             }
             return false;
+        }
+
+        private sealed class ProjectFileBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type == null || !IsAllowedType(type))
+                {
+                    throw new SerializationException("不支持的类型：" + typeName);
+                }
+                return type;
+            }
+
+            private static bool IsAllowedType(Type t)
+            {
+                if (t.IsArray)
+                {
+                    return IsAllowedType(t.GetElementType());
+                }
+                if (t.IsGenericType)
+                {
+                    foreach (Type arg in t.GetGenericArguments())
+                    {
+                        if (!IsAllowedType(arg))
+                        {
+                            return false;
+                        }
+                    }
+                    t = t.GetGenericTypeDefinition();
+                }
+                if (typeof(Delegate).IsAssignableFrom(t))
+                {
+                    return false;
+                }
+                if (t.Assembly == typeof(ProjectSerialize).Assembly || t.Assembly == typeof(Color).Assembly)
+                {
+                    return true;
+                }
+                if (t.Assembly != typeof(object).Assembly)
+                {
+                    return false;
+                }
+                return t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal) || t == typeof(DateTime) || t.Namespace == "System.Collections" || t.Namespace == "System.Collections.Generic";
+            }
         }
 
         private void DrawBackground(Graphics g, PictureBox pic)
