@@ -671,6 +671,10 @@ namespace LaserProtect
                 // rear-sector snapping apply. The angle is then recomputed from the adjusted
                 // point, because snapping can move it onto a boundary ray.
                 PointF pTemp = getPoint(dAngel, x, y);
+                if (pTemp.IsEmpty)
+                {
+                    return;
+                }
                 dAngel = getAngel(pTemp.X, pTemp.Y);
                 int iId = getAngleID(dAngel);
                 // Indices up to 315/Program.dProAngRes that are past the array map to the last
