@@ -882,7 +882,7 @@ namespace LaserProtect
                  // dScale is in the same units as the zone radii per pixel. For example,
                  // iGridWidthReal 5 and iGridWidth 50 give 5*100/50 = 10, so a radius of 200000
                  // draws at 20000 px.
-                 dScale = (psScan.iGridWidthReal * 100) / (psScan.iGridWidth);
+                 dScale = (psScan.iGridWidthReal * 100d) / (psScan.iGridWidth);
 
                  // 100 grid lines are drawn each way from the centre, each labelled with its real
                  // distance m * iGridWidthReal.
