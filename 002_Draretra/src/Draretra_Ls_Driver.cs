@@ -419,7 +419,7 @@ namespace Draretra
         /// <returns></returns>
         public bool set_scanning_parameters(int first_step_index, int last_step_index)
         {//传入监听数据点云角度的起始点和终止点 [first_step_index,last_step_index]
-            if (first_step_index < 0 || last_step_index > 1080 || first_step_index > last_step_index)
+            if (first_step_index < 0 || last_step_index > 2160 || first_step_index > last_step_index)
             {
                 return false;
             }
