@@ -222,6 +222,8 @@ namespace Draretra
                 while ( !bFollow )
                 {
                     recLen = netStream.Read( RecvBuf, 0, DEFAULT_BUFLEN );
+                    if ( recLen == 0 )
+                        throw new System.IO.IOException();
                     // i is unsigned and recLen is an int, so the comparisons are done as long and
                     // never wrap.
                     for ( UInt32 i = 0; i < recLen; )
@@ -364,6 +366,8 @@ namespace Draretra
                 while ( !bFollow )
                 {
                     recLen = netStream.Read( RecvBuf, 0, DEFAULT_BUFLEN );
+                    if ( recLen == 0 )
+                        throw new System.IO.IOException();
                     for ( UInt32 i = 0; i < recLen; )
                     {
                         if ( m_lmsFrameStruct.LmsFramePrcing ) //帧数据处理
