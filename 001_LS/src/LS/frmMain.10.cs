@@ -824,7 +824,7 @@ namespace LS
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
 
@@ -859,7 +859,7 @@ namespace LS
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
 
@@ -893,7 +893,7 @@ namespace LS
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
 
@@ -927,7 +927,7 @@ namespace LS
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
 
