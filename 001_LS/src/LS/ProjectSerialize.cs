@@ -9,7 +9,7 @@ namespace LS
     /// <summary>
     /// Deserialization binder. Type names containing "LaserProtect" have it replaced with "LS" and
     /// are resolved by type name alone; all other names are resolved with their recorded assembly.
-    /// Type.GetType returns null for a name it cannot resolve, and that null is returned as is.
+    /// A name that does not resolve ends the read with a SerializationException.
     /// </summary>
     public class ProjectSerializeBinder :
         System.Runtime.Serialization.SerializationBinder
@@ -32,8 +32,21 @@ namespace LS
             else
                 typeToDeserialize = Type.GetType(String.Format(
                 "{0}, {1}", typeName, assemblyName));
+            // A project file may only hold this program's types, System.Drawing's, and mscorlib's
+            // plain values and collections; any other type ends the read.
+            if (typeToDeserialize == null || !IsProjectType(typeToDeserialize))
+                throw new System.Runtime.Serialization.SerializationException("不支持的类型：" + typeName);
             return typeToDeserialize;
 
+        }
+
+        private static bool IsProjectType(Type t)
+        {
+            if (t.IsArray)
+                return IsProjectType(t.GetElementType());
+            if (t.Assembly == typeof(ProjectSerialize).Assembly || t.Assembly == typeof(Color).Assembly)
+                return !typeof(Delegate).IsAssignableFrom(t);
+            return t.Assembly == typeof(object).Assembly && (t.IsPrimitive || t == typeof(string) || t.Namespace == "System.Collections");
         }
     }
 
