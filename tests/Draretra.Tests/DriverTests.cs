@@ -120,7 +120,7 @@ public class DriverTests
         {
             var d = Open();
             Assert.False(d.set_scanning_parameters(-1, 10));
-            Assert.False(d.set_scanning_parameters(10, 1081));
+            Assert.False(d.set_scanning_parameters(10, 2161));
             Assert.False(d.set_scanning_parameters(200, 100));
             Assert.True(d.set_scanning_parameters(100, 200));
             d.StartMeasureData();
@@ -128,6 +128,16 @@ public class DriverTests
             var a = d.get_distance(out ok);
             Assert.True(ok);
             Assert.Equal(Dist(d).Skip(100).Take(101), a);
+        }
+        using (new UdpRadar(UdpPort) { Points = 2161 })
+        {
+            var d = Open();
+            Assert.True(d.set_scanning_parameters(1081, 2160));
+            d.StartMeasureData();
+            bool ok;
+            var a = d.get_distance(out ok);
+            Assert.True(ok);
+            Assert.Equal(Dist(d, 2161).Skip(1081), a);
         }
     }
 
@@ -213,6 +223,28 @@ public class DriverTests
         Assert.False(s.StartMeasureData());
         s.GetDistance(out ok);
         Assert.False(ok);
+    }
+
+    [Fact]
+    public void SickReadsEndWhenTheSensorClosesTheConnection()
+    {
+        var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, TcpPort);
+        l.Start();
+        try
+        {
+            var s = new Sick_LS_Driver();
+            var accepted = l.AcceptTcpClientAsync();
+            Assert.True(s.OPEN("127.0.0.1", TcpPort));
+            accepted.Result.Close();
+            bool ok = true;
+            int[] a, i;
+            Assert.True(System.Threading.Tasks.Task.Run(() => s.GetDistance(out ok)).Wait(5000));
+            Assert.False(ok);
+            var read = System.Threading.Tasks.Task.Run(() => s.GetDistanceIntensity(out a, out i));
+            Assert.True(read.Wait(5000));
+            Assert.False(read.Result);
+        }
+        finally { l.Stop(); }
     }
 
     [Fact]
