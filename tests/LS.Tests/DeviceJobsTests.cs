@@ -114,6 +114,9 @@ namespace LS.Tests
                 PointF[] back = ((FieldSet)f.ps.alFieldSets[0]).pfProtectZone1;
                 for (int i = 0; i < sent.Length; i++)
                     Assert.True(Math.Abs(Dist(sent[i]) - Dist(back[i])) <= 1, "point " + i);
+                // A group emptied by its clear button is still downloaded.
+                Ui.Call(f, "btClear1_Click");
+                Download(f);
                 Disconnect(f);
             });
         }

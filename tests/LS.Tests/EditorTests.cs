@@ -210,6 +210,22 @@ namespace LS.Tests
                 });
                 Assert.Contains(new PointF(0, 400), Corners(f));
                 Assert.Equal(5, Corners(f).Length);
+                // A save after an undo ends the redo steps.
+                Ui.Dialogs(() => Ui.Call(f, "tsbEdit_Click"), d =>
+                {
+                    foreach (string y in new[] { "300", "200" })
+                    {
+                        Ui.Call(d, "tsbAdd_Click");
+                        Ui.Get<TextBox>(d, "txtX").Text = "0";
+                        Ui.Get<TextBox>(d, "txtY").Text = y;
+                        Ui.Call(d, "btSave_Click");
+                        if (y == "300") Ui.Call(d, "toolStripButton1_Click");
+                    }
+                    Assert.False(Ui.Get<ToolStripButton>(d, "toolStripButton2").Enabled);
+                    Ui.Get<Button>(d, "btExit").PerformClick();
+                });
+                Assert.Contains(new PointF(0, 200), Corners(f));
+                Assert.DoesNotContain(new PointF(0, 300), Corners(f));
             });
         }
 
