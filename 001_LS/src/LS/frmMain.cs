@@ -1,807 +1,529 @@
 using System;
-using System.Collections.Generic;
-using System.Media;
-using System.Windows.Forms;
 using System.Drawing;
-using System.Runtime.InteropServices;
-using System.Threading;
-using System.Reflection;
-using System.Security.Principal;
-using System.Text;
+using System.Windows.Forms;
+using Microsoft.Win32;
 
 namespace LS
 {
     public partial class frmMain : Form
     {
-        #region 全局变量
-        private System.Threading.Thread thdSub = null;
-        private System.Threading.Thread thdMain = null;
-        private string strRadarSerialPortName;
-        public PointF pNext;
-        public int iNext;
-        private PointF pNow;
-
-        //串口插拔事件
-        public const int WM_DEVICE_CHANGE = 0x0219;               //设备改变   
-        public const int DBT_DEVICEARRIVAL = 0x8000;              //插入设备   
-        public const int DBT_DEVICE_REMOVE_COMPLETE = 0x8004;     //设备拔出   
-        public const uint DBT_DEVTYP_PORT = 3;                    //端口
-
-        [System.Runtime.InteropServices.DllImport("kernel32")]
-        private static extern long WritePrivateProfileString(string section, string key, string val, string filepath);
-        /// <summary>
-        /// size is the StringBuilder capacity in characters. The return value is the count of
-        /// characters copied, without the terminator, and def is used when the key is absent.
-        /// </summary>
-        [System.Runtime.InteropServices.DllImport("kernel32")]
-        private static extern int GetPrivateProfileString(string section, string key, string def, System.Text.StringBuilder retval, int size, string filePath);
-
-        public Thread threadReceiveAndSend = null;//读取反馈结果的线程
-
-        public DelegateWithReturnValue myDelegateWithReturnValue;
-        public DelegateWithoutParameter myDelegateWithoutParameter;
-        #endregion
-
-        #region 控件
-        private System.Windows.Forms.MenuStrip mnuSystem;
-        private System.Windows.Forms.ToolStripMenuItem tsmFile;
-        private System.Windows.Forms.ToolStripMenuItem tsmDevice;
-        private System.Windows.Forms.ToolStripMenuItem tsmView;
-        private System.Windows.Forms.ToolStripMenuItem tsnmHelp;
-        private System.Windows.Forms.Panel panelDevice;
-        private System.Windows.Forms.PictureBox pictDevice;
-        private System.Windows.Forms.ToolStrip tspSystem;
-        private System.Windows.Forms.ToolStripMenuItem tsmImport;
-        private System.Windows.Forms.ToolStripMenuItem tsmExport;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-        private System.Windows.Forms.ToolStripMenuItem tsmOpen;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-        private System.Windows.Forms.ToolStripMenuItem 退出ToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem tsmDownload;
-        private System.Windows.Forms.ToolStripMenuItem tsmUpLoad;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
-        private System.Windows.Forms.ToolStripMenuItem tsmInformation;
-        private System.Windows.Forms.ToolStripMenuItem tsmTreeView;
-        private System.Windows.Forms.ToolStripMenuItem tsmStatus;
-        private System.Windows.Forms.ToolStripButton tsbClose;
-        private System.Windows.Forms.ToolStripSeparator toolStripSplitButton1;
-        private System.Windows.Forms.ToolStripButton tsbInfor;
-        private System.Windows.Forms.ToolStripButton tsbTreeview;
-        private System.Windows.Forms.ToolStripButton tsbStatus;
-        private System.Windows.Forms.ToolStripSeparator toolStripSplitButton2;
-        private System.Windows.Forms.ToolStripButton tsbImport;
-        private System.Windows.Forms.ToolStripButton tsbExport;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
-        private System.Windows.Forms.ToolStripButton tsbDownload;
-        private System.Windows.Forms.ToolStripButton tsbUpload;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
-        private System.Windows.Forms.StatusStrip statusSystem;
-        private System.Windows.Forms.ToolStripStatusLabel tslConnection;
-        private System.Windows.Forms.SplitContainer splitContainer1;
-        private System.Windows.Forms.TreeView treeView;
-        private System.Windows.Forms.ImageList imageList1;
-        private System.Windows.Forms.TabControl tabControl1;
-        private System.Windows.Forms.TabPage tabScaleRange;
-        private System.Windows.Forms.TabPage tabFieldset;
-        private System.Windows.Forms.TabPage tabCase;
-        private System.Windows.Forms.GroupBox gbDeviceName;
-        private System.Windows.Forms.ToolStrip tspDraw;
-        private System.Windows.Forms.ToolStripButton tsbProtectField;
-        private System.Windows.Forms.ToolStripButton tsbSelect;
-        private System.Windows.Forms.ToolStripButton tsbAlarmField;
-        private System.Windows.Forms.ToolStripButton tsbChange;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
-        private System.Windows.Forms.ToolStripButton tsbUndo;
-        private System.Windows.Forms.ToolStripButton tsbRedo;
-        private System.Windows.Forms.ToolStripButton tsbDelete;
-        private System.Windows.Forms.ToolStripButton tsbShowAll;
-        private System.Windows.Forms.ToolStripButton tsbZoomout;
-        private System.Windows.Forms.ToolStripButton tsbZoomin;
-        private System.Windows.Forms.ToolStripButton tsbFreehand;
-        private System.Windows.Forms.ToolStripButton tsbLine;
-        private System.Windows.Forms.ToolStripButton tsbPie;
-        private System.Windows.Forms.ToolStripButton tsbAllPoints;
-        private System.Windows.Forms.ToolStripButton tsbUserDefined;
-        private System.Windows.Forms.ToolStripButton tsbNoPoint;
-        private System.Windows.Forms.ToolStripButton tsbEdit;
-        private System.Windows.Forms.ToolStripButton tsbSetting;
-        private System.Windows.Forms.ToolStripButton tsbRectangle;
-        private System.Windows.Forms.StatusStrip stpDraw;
-        private System.Windows.Forms.ToolStripStatusLabel tsslStatus;
-        private System.Windows.Forms.ToolStripStatusLabel tsslField;
-        private System.Windows.Forms.ToolStripStatusLabel tsslColor;
-        private System.Windows.Forms.Button btDown;
-        private System.Windows.Forms.Button btLeft;
-        private System.Windows.Forms.Button btRight;
-        private System.Windows.Forms.Button btUp;
-        private System.IO.Ports.SerialPort serialPort1;
-        private System.Windows.Forms.GroupBox groupBox2;
-        private System.Windows.Forms.CheckBox ckbCase4;
-        private System.Windows.Forms.CheckBox ckbCase3;
-        private System.Windows.Forms.CheckBox ckbCase2;
-        private System.Windows.Forms.CheckBox ckbCase1;
-        private System.Windows.Forms.ComboBox cmbC1z1;
-        private System.Windows.Forms.Label label12;
-        private System.Windows.Forms.Label label11;
-        private System.Windows.Forms.Label label10;
-        private System.Windows.Forms.Label label9;
-        private System.Windows.Forms.Label label8;
-        private System.Windows.Forms.GroupBox groupBox3;
-        private System.Windows.Forms.ComboBox cmbC4z4;
-        private System.Windows.Forms.ComboBox cmbC4z3;
-        private System.Windows.Forms.ComboBox cmbC4z2;
-        private System.Windows.Forms.ComboBox cmbC4z1;
-        private System.Windows.Forms.ComboBox cmbC3z4;
-        private System.Windows.Forms.ComboBox cmbC3z3;
-        private System.Windows.Forms.ComboBox cmbC3z2;
-        private System.Windows.Forms.ComboBox cmbC3z1;
-        private System.Windows.Forms.ComboBox cmbC2z4;
-        private System.Windows.Forms.ComboBox cmbC2z3;
-        private System.Windows.Forms.ComboBox cmbC2z2;
-        private System.Windows.Forms.ComboBox cmbC2z1;
-        private System.Windows.Forms.ComboBox cmbC1z4;
-        private System.Windows.Forms.ComboBox cmbC1z3;
-        private System.Windows.Forms.ComboBox cmbC1z2;
-        private System.Windows.Forms.Panel panelDraw;
-        private System.Windows.Forms.Panel panelReview;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
-        private System.Windows.Forms.PictureBox picView2;
-        private System.Windows.Forms.PictureBox picView1;
-        private System.Windows.Forms.PictureBox picView3;
-        private System.Windows.Forms.ToolStripButton tsbCopy;
-        private System.Windows.Forms.ToolStripButton tsbPaste;
-        private System.Windows.Forms.PictureBox picView4;
-        private System.Windows.Forms.Button btClear1;
-        private System.Windows.Forms.Button btClear4;
-        private System.Windows.Forms.Button btClear3;
-        private System.Windows.Forms.Button btClear2;
-        private System.Windows.Forms.TabPage tabRecorder;
-        private System.Windows.Forms.ListView listView1;
-        private System.Windows.Forms.ColumnHeader No;
-        private System.Windows.Forms.ColumnHeader Angle;
-        private System.Windows.Forms.ColumnHeader Status;
-        private System.Windows.Forms.ColumnHeader Protect1;
-        private System.Windows.Forms.ColumnHeader Protect2;
-        private System.Windows.Forms.ColumnHeader Scan;
-        private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabel1;
-        private System.Windows.Forms.Timer timer1;
-        private System.Windows.Forms.ToolStripButton tsbMove;
-        private System.Windows.Forms.ToolStripMenuItem tsmNew;
-        private System.Windows.Forms.Label label13;
-        private System.Windows.Forms.ComboBox cmbScanTimes;
-        private System.Windows.Forms.ToolStripButton tspScan;
-        private System.Windows.Forms.ToolStripLabel tsTxtName;
-        private System.Windows.Forms.TabPage tabDiagnostic;
-        private System.Windows.Forms.PictureBox picScan;
-        private System.Windows.Forms.Panel panelStatus;
-        private System.Windows.Forms.PictureBox picProtect3;
-        private System.Windows.Forms.PictureBox picProtect2;
-        private System.Windows.Forms.PictureBox picProtect1;
-        private System.Windows.Forms.Button btConnect;
-        private System.Windows.Forms.Button btDisconnect;
-        private System.Windows.Forms.PictureBox picPower;
-        private System.Windows.Forms.ToolStripButton tsbConnect;
-        private System.Windows.Forms.ToolStripButton tsbDisconnect;
-        private System.Windows.Forms.PictureBox pictureBox1;
-        private System.Windows.Forms.Button btScanMoveDown;
-        private System.Windows.Forms.Button btScanMoveRight;
-        private System.Windows.Forms.Button btScanMoveLeft;
-        private System.Windows.Forms.Button btScanMoveUp;
-        private System.Windows.Forms.ToolStripButton tspScanContour;
-        private System.Windows.Forms.ToolStripButton tspClearScan;
-        private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.Label label6;
-        private System.Windows.Forms.Label label15;
-        private System.Windows.Forms.ToolStripMenuItem tsmPreview;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator8;
-        private System.Windows.Forms.Label label17;
-        private System.Windows.Forms.TextBox textBox1;
-        private System.Windows.Forms.Label label16;
-        public System.Windows.Forms.PictureBox picMain;
-        private System.Windows.Forms.Label label22;
-        private System.Windows.Forms.Label label21;
-        private System.Windows.Forms.Label label20;
-        private System.Windows.Forms.Label label19;
-        private System.Windows.Forms.Label label18;
-        private System.Windows.Forms.GroupBox groupBox4;
-        private System.Windows.Forms.ComboBox cmbC16z4;
-        private System.Windows.Forms.ComboBox cmbC16z3;
-        private System.Windows.Forms.ComboBox cmbC16z2;
-        private System.Windows.Forms.ComboBox cmbC16z1;
-        private System.Windows.Forms.ComboBox cmbC15z4;
-        private System.Windows.Forms.ComboBox cmbC15z3;
-        private System.Windows.Forms.ComboBox cmbC15z2;
-        private System.Windows.Forms.ComboBox cmbC15z1;
-        private System.Windows.Forms.ComboBox cmbC14z4;
-        private System.Windows.Forms.ComboBox cmbC14z3;
-        private System.Windows.Forms.ComboBox cmbC14z2;
-        private System.Windows.Forms.ComboBox cmbC14z1;
-        private System.Windows.Forms.ComboBox cmbC13z4;
-        private System.Windows.Forms.ComboBox cmbC13z3;
-        private System.Windows.Forms.ComboBox cmbC13z2;
-        private System.Windows.Forms.ComboBox cmbC13z1;
-        private System.Windows.Forms.CheckBox ckbCase16;
-        private System.Windows.Forms.CheckBox ckbCase15;
-        private System.Windows.Forms.CheckBox ckbCase14;
-        private System.Windows.Forms.CheckBox ckbCase13;
-        private System.Windows.Forms.ComboBox cmbC12z4;
-        private System.Windows.Forms.ComboBox cmbC12z3;
-        private System.Windows.Forms.ComboBox cmbC12z2;
-        private System.Windows.Forms.ComboBox cmbC12z1;
-        private System.Windows.Forms.ComboBox cmbC11z4;
-        private System.Windows.Forms.ComboBox cmbC11z3;
-        private System.Windows.Forms.ComboBox cmbC11z2;
-        private System.Windows.Forms.ComboBox cmbC11z1;
-        private System.Windows.Forms.ComboBox cmbC10z4;
-        private System.Windows.Forms.ComboBox cmbC10z3;
-        private System.Windows.Forms.ComboBox cmbC10z2;
-        private System.Windows.Forms.ComboBox cmbC10z1;
-        private System.Windows.Forms.ComboBox cmbC9z4;
-        private System.Windows.Forms.ComboBox cmbC9z3;
-        private System.Windows.Forms.ComboBox cmbC9z2;
-        private System.Windows.Forms.ComboBox cmbC9z1;
-        private System.Windows.Forms.CheckBox ckbCase12;
-        private System.Windows.Forms.CheckBox ckbCase11;
-        private System.Windows.Forms.CheckBox ckbCase10;
-        private System.Windows.Forms.CheckBox ckbCase9;
-        private System.Windows.Forms.ComboBox cmbC8z4;
-        private System.Windows.Forms.ComboBox cmbC8z3;
-        private System.Windows.Forms.ComboBox cmbC8z2;
-        private System.Windows.Forms.ComboBox cmbC8z1;
-        private System.Windows.Forms.ComboBox cmbC7z4;
-        private System.Windows.Forms.ComboBox cmbC7z3;
-        private System.Windows.Forms.ComboBox cmbC7z2;
-        private System.Windows.Forms.ComboBox cmbC7z1;
-        private System.Windows.Forms.ComboBox cmbC6z4;
-        private System.Windows.Forms.ComboBox cmbC6z3;
-        private System.Windows.Forms.ComboBox cmbC6z2;
-        private System.Windows.Forms.ComboBox cmbC6z1;
-        private System.Windows.Forms.ComboBox cmbC5z4;
-        private System.Windows.Forms.ComboBox cmbC5z3;
-        private System.Windows.Forms.ComboBox cmbC5z2;
-        private System.Windows.Forms.ComboBox cmbC5z1;
-        private System.Windows.Forms.CheckBox ckbCase8;
-        private System.Windows.Forms.CheckBox ckbCase7;
-        private System.Windows.Forms.CheckBox ckbCase6;
-        private System.Windows.Forms.CheckBox ckbCase5;
-        private System.Windows.Forms.Button btClear16;
-        private System.Windows.Forms.Button btClear14;
-        private System.Windows.Forms.Button btClear12;
-        private System.Windows.Forms.Button btClear10;
-        private System.Windows.Forms.Button btClear8;
-        private System.Windows.Forms.Button btClear6;
-        private System.Windows.Forms.Button btClear15;
-        private System.Windows.Forms.Button btClear13;
-        private System.Windows.Forms.Button btClear11;
-        private System.Windows.Forms.Button btClear9;
-        private System.Windows.Forms.Button btClear7;
-        private System.Windows.Forms.Button btClear5;
-        private System.Windows.Forms.PictureBox picView16;
-        private System.Windows.Forms.PictureBox picView15;
-        private System.Windows.Forms.PictureBox picView14;
-        private System.Windows.Forms.PictureBox picView13;
-        private System.Windows.Forms.PictureBox picView12;
-        private System.Windows.Forms.PictureBox picView11;
-        private System.Windows.Forms.PictureBox picView10;
-        private System.Windows.Forms.PictureBox picView9;
-        private System.Windows.Forms.PictureBox picView8;
-        private System.Windows.Forms.PictureBox picView7;
-        private System.Windows.Forms.PictureBox picView6;
-        private System.Windows.Forms.PictureBox picView5;
-        private System.Windows.Forms.ToolStripMenuItem startPopWindow;
-        private System.Windows.Forms.ToolStripMenuItem changeDeviceType;
-        private System.Windows.Forms.GroupBox gbScanTimes;
-        private System.Windows.Forms.GroupBox gbOperateMode;
-        private System.Windows.Forms.RadioButton rbOperateMode1;
-        private System.Windows.Forms.RadioButton rbOperateMode2;
-        private System.Windows.Forms.RadioButton rbOperateMode3;
-        private System.Windows.Forms.RadioButton rbOperateMode4;
-        private System.Windows.Forms.ToolStripButton tsbProtectZone3;
-        private System.Windows.Forms.Timer timer4;
-        private System.Windows.Forms.PictureBox pb_mode4;
-        private System.Windows.Forms.PictureBox pb_mode3;
-        private System.Windows.Forms.PictureBox pb_mode2;
-        private System.Windows.Forms.PictureBox pb_mode1;
-        private System.Windows.Forms.ColumnHeader Protect3;
-        private System.Windows.Forms.PictureBox picDigital;
-        private System.Windows.Forms.Label label4;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.ListView listView2;
-        private System.Windows.Forms.ColumnHeader colHeadColor;
-        private System.Windows.Forms.ColumnHeader colHeadPin;
-        private System.Windows.Forms.ImageList iMagineListLines;
-        #endregion
-
-        #region 发送数据
-        /// <summary>
-        /// Sends one 8-byte read request for address iad and does not wait for the reply. Returns
-        /// false only if building or writing the frame throws, for example when the port is closed.
-        /// </summary>
-        private bool ReadCaseSet(int iad)
+        public frmMain(int iDvType)
         {
-            try
+            InitializeComponent();
+            iDeviceType = iDvType;
+            ps.iDeviceType = iDeviceType;
+            if (iDeviceType == 170)
             {
-                // Both counters start from zero for every new command.
-                iSendCount = 0;
-                iTimesToBreak = 0;
-                byte[] bCheckSum = new byte[2];
-                byte[] bSend = new byte[6];
-                bSend[0] = 0xAA;	
-                bSend[1] = 0xA5;		
-                // The address is split high byte first: iad = 300 gives 0x01 and 0x2C. In the
-                // default unchecked context, values above 65535 lose their upper bits in the byte
-                // cast: 70000 gives 0x11 and 0x70.
-                bSend[2] = (byte)(iad / 256);			// r2
-                bSend[3] = (byte)(iad % 256);			// r3		
-                // bSend is six bytes, so this copy overwrites bsnd[0..5], including [4] and [5]
-                // with zero. Only [6] and [7] are left for the checksum. bsnd keeps the frame
-                // after sending because ReadACDData resends it and matches replies against
-                // bsnd[1].
-                bSend.CopyTo(bsnd, 0);
-                bCheckSum = ps.DoCheckSum(bSend);	//求校验和
-                bsnd[6] = bCheckSum[0];	// [6],[7]用做校验和
-                bsnd[7] = bCheckSum[1];
-                serialPort1.Write(bsnd, 0, 8);
-                return true;
+            	Program.dAngleResolution = 0.5;
             }
-            catch (Exception ex)
+            else
             {
-                return false;
+            	Program.dAngleResolution = 2;
             }
+            // The span is 270 degrees with both ends included. Type 170 gets 270 / 0.5 + 1 = 541
+            // points; every other type gets 270 / 2 + 1 = 136.
+            Program.iPointCount = (int)(270/Program.dAngleResolution + 1);
         }
-        private bool ReadConfiguration()
+
+        private void Form1_Load(object sender, EventArgs e)
         {
             try
-            {
-                iSendCount = 0;
-                iTimesToBreak = 0;
-                byte[] bCheckSum = new byte[2];
-                byte[] bSend = new byte[6];
-                
-                bSend[0] = 0xAA;
-                bSend[1] = 0xA5;
+            {                
+                InitialUserData();
+                GetConfiguration(ps);
+                picScan.MouseWheel += new MouseEventHandler(picScan_MouseWheel);
+                picMain.MouseWheel += new MouseEventHandler(picMain_MouseWheel);
 
-                bSend[2] = 0x00;
-                bSend[3] = 0x3C;
-
-                bSend.CopyTo(bsnd, 0);
-                bCheckSum = ps.DoCheckSum(bSend);	//求校验和
-                bsnd[6] = bCheckSum[0];
-                bsnd[7] = bCheckSum[1];
-
-                // Both buffers are cleared before the write so bytes left from an earlier exchange
-                // are not parsed as this reply.
-                serialPort1.DiscardInBuffer();
-                serialPort1.DiscardOutBuffer();
-                serialPort1.Write(bsnd, 0, 8);
-                return true;
-            }
-            catch (Exception ex)
-            {
-                return false;
-            }
-        }
-        private bool ReadSample()
-        {
-            try
-            {
-                iSendCount = 0;
-                iTimesToBreak = 0;
-                byte[] bCheckSum = new byte[2];
-                byte[] bSend = new byte[6];
-                    
-                bSend[0] = 0xAA;
-                bSend[1] = 0xA5;
-
-                bSend[2] = 0x00;
-                bSend[3] = 0x10;
-
-                bSend.CopyTo(bsnd, 0);
-                bCheckSum = ps.DoCheckSum(bSend);	//求校验和
-                bsnd[6] = bCheckSum[0];	// [6],[7]用做校验和
-                bsnd[7] = bCheckSum[1];
-                serialPort1.Write(bsnd, 0, 8);
-                return true;
-            }
-            catch (Exception ex)
-            {
-                return false;
-            }
-        }
-        private bool ReadReset()
-        {
-            try
-            {
-                iSendCount = 0;
-                iTimesToBreak = 0;
-                byte[] bCheckSum = new byte[2];
-                byte[] bSend = new byte[6];
-
-                bSend[0] = 0xAA;
-                bSend[1] = 0xA5;
-
-                bSend[2] = 0x00;
-                bSend[3] = 0x11;
-
-                bSend.CopyTo(bsnd, 0);
-                bCheckSum = ps.DoCheckSum(bSend);	//求校验和
-                // The checksum bytes are stored swapped here, [1] then [0], compared with
-                // ReadConfiguration. ReadEDM and WindowJiaozhun do the same, so a shared frame
-                // builder would have to keep this per command.
-                bsnd[6] = bCheckSum[1];
-                bsnd[7] = bCheckSum[0];
-                serialPort1.Write(bsnd, 0, 8);                
-                return true;
-            }
-            catch (Exception ex)
-            {
-                return false;
-            }
-        }
-        private bool ReadEDM()
-        {
-            try
-            {
-                iSendCount = 0;
-                iTimesToBreak = 0;
-                byte[] bCheckSum = new byte[2];
-                byte[] bSend = new byte[6];
-
-                bSend[0] = 0xAA;
-                bSend[1] = 0xA5;
-
-                bSend[2] = 0x00;
-                bSend[3] = 0x12;
-
-                bSend.CopyTo(bsnd, 0);
-                bCheckSum = ps.DoCheckSum(bSend);	//求校验和
-                bsnd[6] = bCheckSum[1];
-                bsnd[7] = bCheckSum[0];
-
-                serialPort1.DiscardInBuffer();
-                serialPort1.DiscardOutBuffer();
-                serialPort1.Write(bsnd, 0, 8);
-                return true;
-            }
-            catch (Exception ex)
-            {
-                return false;
-            }
-        }
-        private bool StartReadContourData()
-        {
-            try
-            {
-                iSendCount = 0;
-                iTimesToBreak = 0;
-                byte[] bCheckSum = new byte[2];
-                byte[] bSend = new byte[6];
-
-                bSend[0] = 0xAA;
-                // This command differs in the second byte and leaves bytes [2] and [3] at zero.
-                bSend[1] = 0xA6;
-
-                bSend.CopyTo(bsnd, 0);
-                bCheckSum = ps.DoCheckSum(bSend);	//求校验和
-                bsnd[6] = bCheckSum[0];	
-                bsnd[7] = bCheckSum[1];
-                // Clearing before Write means no leftover bytes are read as the answer.
-                serialPort1.DiscardInBuffer();
-                serialPort1.DiscardOutBuffer();
-                serialPort1.Write(bsnd, 0, 8);
-                return true;
-            }
-            catch (Exception ex)
-            {
-                return false;
-            }
-        }
-        private bool EndReadContourData()
-        {
-            try
-            {
-                iSendCount = 0;
-                iTimesToBreak = 0;
-                byte[] bCheckSum = new byte[2];
-                byte[] bSend = new byte[6];
-
-                bSend[0] = 0xAA;
-                bSend[1] = 0xA9;
-                
-                bSend.CopyTo(bsnd, 0);
-                bCheckSum = ps.DoCheckSum(bSend);	//求校验和
-                bsnd[6] = bCheckSum[0];
-                bsnd[7] = bCheckSum[1];
-                serialPort1.DiscardInBuffer();
-                serialPort1.DiscardOutBuffer();
-                serialPort1.Write(bsnd, 0, 8);
-                return true;
-            }
-            catch (Exception ex)
-            {
-                return false;
-            }
-        }
-        #endregion
-
-        #region 处理数据
-        private void GetValue()
-        {
-            try
-            {
                 for (int i = 0; i < Program.iPointCount; i++)
                 {
-                    // Each point is a 16-bit value, high byte first: 0x01 and 0x2C give 300. iValR
-                    // needs 2 * Program.iPointCount entries and pts needs iPointCount. If either
-                    // is shorter, the exception is swallowed and pts keeps only the points set
-                    // before it.
-                    int iTemp = iValR[i * 2] * 256 + iValR[i * 2 + 1];
-                    pts[i] = getPoint(i, iTemp);
+                    ListViewItem lvitem = new ListViewItem((i + 1).ToString());                    
+                	// Index 0 is at -45 degrees and the last index is at 225, the same span used
+                	// when snapping dragged points.
+                	double angle = -45+(i*Program.dAngleResolution);
+                    lvitem.SubItems.Add(angle.ToString("F2"));
+                    lvitem.SubItems.Add("");
+                    lvitem.SubItems.Add("");
+                    lvitem.SubItems.Add("");
+                    lvitem.SubItems.Add("");
+                    lvitem.SubItems.Add("");
+                    lvitem.SubItems.Add("");
+                    // Rows with an even index are shaded so alternate rows stand out.
+                    if (i % 2 == 0)
+                        lvitem.BackColor = Color.Gray;
+                    listView1.Items.Add(lvitem);
                 }
-            }
-            catch
-            { }
-        }
-        private void ShowProcessBar()
-        {
-            // Runs on the UI thread through BeginInvoke from ThreadFun. The two delegates are
-            // bound before ShowDialog because ThreadFun starts calling them once bShow is set.
-            // ShowDialog blocks here until the dialog closes.
-            myProcessBar = new frmProgress(this);
-            myProcessBar.FormClosed += new FormClosedEventHandler(myProcessBar_FormClosed);
-            myProcessBar.Text = strTitle;
-            this.myIncrease = new IncreaseHandle(myProcessBar.Increase);
-            this.myChange = new ChangeTitleHandle(myProcessBar.ChangeTitle);
-            myProcessBar.ShowDialog();
-        }
-        /// <summary>
-        /// 进度条关闭后(强断通信)
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        void myProcessBar_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            // The checks run in priority order: a removed USB port overrides a cancel, and a
-            // cancel overrides a timeout. Whichever applies, InitTools runs last.
-            if (bUsbOut)
-            {
-                // The port is gone, so it is closed and the mode drops to 0 rather than 2.
-                iCommunictionMode = 0;
-                serialPort1.Close();
-                strContent = "USB串口已拔出";
-            }
-            else if (bCancel)
-            {
-                // Mode 3 gets the transfer message and modes 4 and 8 the read message. Any other
-                // mode gets no text but still returns to mode 2.
-                if (iCommunictionMode == 3)
-                {
-                    strTranslateResult = "传输配置到扫描仪已取消！";
-                }
-                else if (iCommunictionMode == 4 || iCommunictionMode == 8)
-                {
-                    strTranslateResult = "读取扫描仪配置已取消！";
-                }
-                iCommunictionMode = 2;
-            }
-            else if (bOverTime)
-            {
-                // A communication failure drops to mode 0 instead of 2.
-                strTranslateResult = "通信异常！";
-                iCommunictionMode = 0;
-            }
-            else if (!bDone)
-            {
-                //不是正常进度 
-                bCancel = true;
-                // Closing the dialog before the work is done counts as a cancel. Setting bCancel
-                // just above also ends the polling loop in ThreadFun.
-                if (iCommunictionMode == 3)
-                {
-                    strTranslateResult = "传输配置到设备已取消！";
-                }
-                else if (iCommunictionMode == 4 || iCommunictionMode == 8)
-                {
-                    strTranslateResult = "读取设备配置已取消！";
-                }
-                iCommunictionMode = 2;
-            }
-            InitTools();
-        }
-        private void ThreadFun()
-        {
-            try
-            {
-                MethodInvoker myMethod = new MethodInvoker(ShowProcessBar);
-                // BeginInvoke, not Invoke, because ShowDialog would block this worker until the
-                // dialog closed.
-                IAsyncResult myResult = this.BeginInvoke(myMethod);
-                while (!bShow) Thread.Sleep(100);
-                bool bNormal = false;
-                do
-                {
-                    // Every 10 ms the text and progress are pushed to the dialog. The loop ends
-                    // when bCancel is set or Increase returns false.
-                    Thread.Sleep(10);//检测周期（mSec）
-                    if (bCancel)
-                    {
-                        bNormal = false;
-                    }
-                    else
-                    {
-                        this.Invoke(myChange, new object[] { strContent });
-                        bNormal = (bool)this.Invoke(myIncrease, new object[] { iProgressValue });
-                    }
-                } while (bNormal);
-                // Waits for ShowProcessBar to return, that is for the dialog to close, so the
-                // result message appears after it.
-                this.EndInvoke(myResult);
-                // An empty strTranslateResult means no message is shown.
-                if (strTranslateResult != "")
-                {
-                    this.Invoke(new EventHandler(delegate
-                    {
-                        MessageBox.Show(this, strTranslateResult);
-                    }));
-                }
-            }
-            catch (System.Exception e)
-            {
-                // The error goes through Invoke because a MessageBox owned by this form has to be
-                // shown on the UI thread.
-                this.Invoke(new EventHandler(delegate
-                {
-                    MessageBox.Show(this, e.Message);
-                }));
-            }
-        }
-        public void WindowJiaozhun()
-        {
-            try
-            {
-                iSendCount = 0;
-                iTimesToBreak = 0;
 
-                byte[] bCheckSum = new byte[2];
-                byte[] bSend = new byte[6];
-                // Command 0xCC with zero address bytes. The checksum below is stored swapped, as
-                // in ReadReset.
-                bSend[0] = 0xAA;
-                bSend[1] = 0xCC;
-                bSend[2] = 0x00;
-                bSend[3] = 0x00;
-                bSend.CopyTo(bsnd, 0);
-                bCheckSum = ps.DoCheckSum(bSend);	//求校验和
-                bsnd[6] = bCheckSum[1];
-                bsnd[7] = bCheckSum[0];
-                serialPort1.Write(bsnd, 0, 8);
-                // Mode 8 is set only after the write succeeds. If Write throws, the mode stays as
-                // it was and only a message is shown.
-                iCommunictionMode = 8;//开始读信号幅值（最小值label）
+                InitTools();
             }
             catch (Exception ex)
             {
-                MessageBox.Show("串口通信错误！" + ex.Message);
+                // An exception here shows only its message. The table may be left partly filled
+                // and the tools not set up.
+                System.Windows.Forms.MessageBox.Show(ex.Message);
             }
+
         }
-        /// <summary>
-        /// 处理接收的校准数据
-        /// </summary>
-        /// <param name="bData"></param>
-        private void ReadACDData(byte[] bData)
+
+
+        void picMain_MouseWheel(object sender, MouseEventArgs e)
+        {
+            SerializeNow();
+            // Zooming moves every screen point, so the selection is dropped and the tools that act
+            // on it are disabled.
+            alSelected.Clear();
+            tsbCopy.Enabled = false;
+            tsbDelete.Enabled = false;
+
+            PointF pStartPhysics = new PointF();
+            PointF pNextPhysics = new PointF();
+            PointF pNowPhysics = new PointF();
+            // The drawing points are saved in physical units before the grid changes and mapped
+            // back to the screen afterwards, so a line still being drawn stays in the same place.
+            if (iToolType == 2 && pStart.IsEmpty == false)
+            {
+                pStartPhysics = ScreenToPhysics(pStart);
+                pNextPhysics = ScreenToPhysics(pNext);
+                pNowPhysics = ScreenToPhysics(pNow);
+            }
+
+
+
+            if (e.Delta > 0)
+            {
+                // Zooming in doubles the grid up to 500. Zooming out halves it, rounds down to a
+                // multiple of 5 and stops at 5. Steps are not symmetric: 500, 250, 125, 60, 30,
+                // 15, 5 going down, but 5, 10, 20, 40, 80, 160, 320, 500 going up.
+                ps.iGridWidthReal *= 2;
+                if (ps.iGridWidthReal > 500)
+                    ps.iGridWidthReal = 500;
+                RebuildPoints();
+                // The combined point arrays are built from the rebuilt field points, so they must
+                // come after RebuildPoints.
+                pProtectAll = GetAllPoints(pProtectField);
+                pAlarmAll = GetAllPoints(pAlarmField);
+            }
+            else if (e.Delta < 0)
+            {
+                ps.iGridWidthReal /= 2;
+                ps.iGridWidthReal = ps.iGridWidthReal / 5 * 5;
+                if (ps.iGridWidthReal < 5)
+                    ps.iGridWidthReal = 5;
+                RebuildPoints();
+                pProtectAll = GetAllPoints(pProtectField);
+                pAlarmAll = GetAllPoints(pAlarmField);
+            }
+
+
+            if (iToolType == 2 && pStart.IsEmpty == false)
+            {
+                pStart = PhysicsToScreen(pStartPhysics);
+                pNext = PhysicsToScreen(pNextPhysics);
+            }
+
+            picMain.Invalidate();
+
+        }
+
+
+        void picScan_MouseWheel(object sender, MouseEventArgs e)
+        {
+            if (e.Delta > 0)
+            {
+                // This uses the same limits as the main plot, but there are no field points to
+                // rebuild.
+                psScan.iGridWidthReal *= 2;
+                if (psScan.iGridWidthReal > 500)
+                    psScan.iGridWidthReal = 500;
+            }
+            else if (e.Delta < 0)
+            {
+                psScan.iGridWidthReal /= 2;
+                psScan.iGridWidthReal = psScan.iGridWidthReal / 5 * 5;
+                if (psScan.iGridWidthReal < 5)
+                    psScan.iGridWidthReal = 5;
+            }
+            picScan.Invalidate();
+        }
+
+        private void NewProject()
         {
             try
             {
-                bool bOK = false;
-                byte[] bTemp = new byte[8];
-                string str = "";
-                // The bound keeps i + 7 inside bData, so an 8-byte frame can be copied from any
-                // start. Input shorter than 8 bytes skips the loop and goes straight to a resend.
-                // The first frame that passes CheckData wins, and any later frames in the same
-                // buffer are ignored.
-                for (int i = 0; i < bData.Length - 7; i++)
+                // The path is relative, so the file removed is the one in the current working
+                // directory.
+                if (System.IO.File.Exists("Project.bin") == true)
                 {
-                    str = "";
-                    // Only a frame that starts with 0xAA and whose second byte equals bsnd[1] is
-                    // taken as the reply, so bsnd must still hold the request being answered. The
-                    // switch below on bTemp[1] therefore only sees the command byte that was sent
-                    // last.
-                    if (bData[i] == 0xaa && bData[i + 1] == bsnd[1])
+                    System.IO.File.Delete("Project.bin");
+                }
+                strfile = "Project.bin";
+                // InitialUserData resets these settings, so they are saved here and put back
+                // afterwards. A new project keeps the current connection, operating mode and
+                // device type.
+                int iCurConnectType = iCommunictionMode;
+                int iCurOperationMode = iOperateMode;
+                int iCurDvType = iDeviceType;
+                InitialUserData();
+                AllViewWindowsRefresh();
+
+                iCommunictionMode = iCurConnectType;
+                ps.iOperateMode = iCurOperationMode;
+                ps.iDeviceType = iCurDvType;
+                GetConfiguration(ps);
+                InitTools();
+
+            }
+            catch (Exception)
+            {
+                System.Windows.Forms.MessageBox.Show("新建项目数据错误！");
+            }
+        }
+
+        private void CalcAllBoundPointsAfterOpenFile(ProjectSerialize projectSerialize)
+        {
+            for (int i = 0; i < projectSerialize.alFieldSets.Count; i++)
+            {
+                FieldSet fieldSet = (FieldSet)projectSerialize.alFieldSets[i];
+                fieldSet.pfAllProtectZone1 = GetAllPhysicsPoints(fieldSet.pfProtectZone1);
+                fieldSet.pfAllProtectZone2 = GetAllPhysicsPoints(fieldSet.pfProtectZone2);
+                fieldSet.pfAllProtectZone3 = GetAllPhysicsPoints(fieldSet.pfProtectZone3);
+                // The element is stored back into the list. If FieldSet is a struct, the cast
+                // gives a copy, and only this line keeps the change.
+                projectSerialize.alFieldSets[i] = fieldSet;
+            }
+        }
+
+        private void LoadProject()
+        {
+            try
+            {
+                psOpenFile = new ProjectSerialize();
+                if (DeSerializeNow() == false)
+                {
+                    System.Windows.Forms.MessageBox.Show("打开文件异常！");
+                    return;
+                }
+
+                // A file with the wrong description is rejected before any current state is
+                // touched.
+                if (psOpenFile.sDeviceDescription != "LSPD-LS")
+                {
+                    System.Windows.Forms.MessageBox.Show("文件类型错误！");
+                    return;
+                }
+
+                // The combined zone arrays are recomputed from the stored zone points before the
+                // device-type check. If the switch is cancelled, only psOpenFile has changed.
+                CalcAllBoundPointsAfterOpenFile(psOpenFile);
+                string message = "";
+                // Device types other than 170 and 58 leave the message empty.
+                switch (psOpenFile.iDeviceType)
+                {
+                    case 170:
+                        message = "是否要切换到LSPD-LASER？";
+                        break;
+                    case 58:
+                        message = "是否要切换到LSPD-LED？";
+                        break;
+                }
+
+                if (ps.iDeviceType != psOpenFile.iDeviceType)
+                {
+                    string strInform = strCurDevType + "，" + message;
+                    // Cancel returns and keeps the current project. OK resets everything, and
+                    // unlike the branch below it does not keep the connection mode.
+                    if (MessageBox.Show(this, strInform, "设备类型改变告警", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
                     {
-                        for (int j = 0; j < 8; j++)
-                        {
-                            bTemp[j] = bData[i + j];
-                            str += string.Format("{0:X2}", bTemp[j]);
-                        }
-                        if (CheckData(bTemp))
-                        {
-                            bOK = true;
-                            break;
-                        }
+                        InitialUserData();
+                        ps = psOpenFile;//装载了新的配置，要使用该变量
+                    }
+                    else
+                        return;
+                }
+                else
+                {
+                    int iCurConnectType = iCommunictionMode;
+
+                    //先设置本地变量为初始值，然后使用新配置覆盖，防止新配置文件没有某个节点Key值而使用上一个配置文件的内容
+                    InitialUserData();
+                    iCommunictionMode = iCurConnectType;
+                    ps = psOpenFile;//装载了新的配置，要使用该变量
+                }
+
+                GetConfiguration(ps);
+                InitTools();
+
+                // -1 means no field set is enabled. In that case the views get new arrays whose
+                // points are all zero.
+                iCurrentFieldSet = getMinEnableFieldSetNumber();
+                if (iCurrentFieldSet != -1)
+                {
+                    fsCurrent = (FieldSet)ps.alFieldSets[iCurrentFieldSet];
+                    // This expects each stored zone array to have at least Program.iPointCount
+                    // entries. A shorter one throws, and the catch below shows the load error.
+                    for (int i = 0; i < Program.iPointCount; i++)
+                    {
+                        pAlarmField[i] = PhysicsToScreen(fsCurrent.pfProtectZone2[i]);
+                        pProtectField[i] = PhysicsToScreen(fsCurrent.pfProtectZone1[i]);
+                        pProtectZone3[i] = PhysicsToScreen(fsCurrent.pfProtectZone3[i]);
                     }
                 }
-                if (bOK)
+                else
                 {
-                    // Each reply carries four values in bytes [2] to [5]. 0x71 and 0x72 fill
-                    // iADCBase[0..3] and [4..7], and 0x73 and 0x74 fill iADC[0..3] and [4..7].
-                    // Every case but the last asks for the next block, so the four requests run as
-                    // one chain.
-                    switch (bTemp[1])
+                    pProtectField = new PointF[Program.iPointCount];
+                    pProtectAll = new PointF[Program.iPointCount];
+                    pAlarmField = new PointF[Program.iPointCount];
+                    pAlarmAll = new PointF[Program.iPointCount];
+                    pProtectZone3 = new PointF[Program.iPointCount];
+                    pProtectZone3All = new PointF[Program.iPointCount];
+
+                    fsCurrent = new FieldSet();
+                    fsCurrent.field_Name = "Filed 0";
+                    fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
+                    fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
+                    fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+                    fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
+                    fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
+                    fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
+
+                }
+                AllViewWindowsRefresh();
+
+            }
+            catch (Exception)
+            {
+                System.Windows.Forms.MessageBox.Show("项目数据加载错误！");
+            }
+        }
+
+
+
+
+
+
+
+        private void picView4_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                // SerializeNow runs before the index changes, so it still sees the field set being
+                // left. Any error is ignored without a message.
+                SerializeNow();
+                iCurrentFieldSet = 3;
+                smallViewPaint();
+            }
+            catch
+            {
+            }
+        }
+
+        private void picView3_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                SerializeNow();
+                iCurrentFieldSet = 2;
+                smallViewPaint();
+            }
+            catch
+            {
+            }
+        }
+
+        private void picView2_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                SerializeNow();
+                iCurrentFieldSet = 1;
+                smallViewPaint();
+            }
+            catch
+            {
+            }
+        }
+
+        private void picView1_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                SerializeNow();
+                iCurrentFieldSet = 0;
+                smallViewPaint();
+            }
+            catch
+            {
+            }
+        }
+        /// <summary>
+        /// 响应也器树形图的事件
+        /// </summary>
+        private void treeView_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            TreeNode tn = e.Node;//e.Node得到的就是当前选择的节点
+            // Tabs are chosen by the node's display text. Renaming a node or reordering the tabs
+            // breaks this mapping, and text that does not match does nothing.
+            switch (tn.Text)
+            {
+                case "工作模式/响应时间":
+                    this.tabControl1.SelectedIndex=0;
+                    break;
+                case "区域组选择":
+                    this.tabControl1.SelectedIndex=1;
+                    break;
+                case "区域设置":
+                    this.tabControl1.SelectedIndex=2;
+                    break;
+                case "诊断":
+                    this.tabControl1.SelectedIndex=3;
+                    break;
+                case "数据记录":
+                    this.tabControl1.SelectedIndex=4;
+                    break;
+            }
+
+        }
+
+        private void tsbClose_Click(object sender, EventArgs e)
+        {            
+            Close();
+        }
+
+        private void tsbInfor_Click(object sender, EventArgs e)
+        {
+            panelDevice.Visible = !panelDevice.Visible;
+            tsmInformation.Checked = panelDevice.Visible;
+            tsbInfor.Checked = panelDevice.Visible;
+        }
+
+        private void tsbTreeview_Click(object sender, EventArgs e)
+        {
+            splitContainer1.Panel1Collapsed = !splitContainer1.Panel1Collapsed;
+            tsmTreeView.Checked = !splitContainer1.Panel1Collapsed;
+            tsbTreeview.Checked = treeView.Visible;
+        }
+
+        private void tsbStatus_Click(object sender, EventArgs e)
+        {
+            statusSystem.Visible = !statusSystem.Visible;
+            tsmStatus.Checked = statusSystem.Visible;
+            tsbStatus.Checked = statusSystem.Visible;
+        }
+
+        /// <summary>
+        /// Returns how far the dragged point has moved from pMoveStart, after clamping its radius
+        /// and snapping it out of the sector the scan does not cover.
+        /// </summary>
+        private void getOffsetXY(int x, int y, out float xOffset, out float yOffset)//获取非边界点的水平和垂直偏移量
+        {
+            PointF pt = new PointF();
+            double dAngle = getAngel(x, y);
+            try
+            {
+                double dDistance = Math.Sqrt(Math.Pow(x - iCenterX, 2) + Math.Pow(y - iCenterY, 2));
+                if (iFieldSelected == 0)
+                {
+                    // The radius is capped in physical units, which are pixels times dScale / 100:
+                    // 400 when iFieldSelected is 0 and 1500 otherwise. With dScale 50 the 400 cap
+                    // is 800 pixels.
+                    if (dDistance * dScale / 100 > 400)
                     {
-                        case 0x71:
-                            iADCBase[0] = bTemp[2];
-                            iADCBase[1] = bTemp[3];
-                            iADCBase[2] = bTemp[4];
-                            iADCBase[3] = bTemp[5];
-                            ReadSignalAmplitude(2);
+                        dDistance = 400 * 100.0 / dScale;
+                    }
+                }
+                else
+                {
+                    if (dDistance * dScale / 100 > 1500)
+                    {
+                        dDistance = 1500 * 100.0 / dScale;
+                    }
+                }
+
+                // Angles from 275 up to 315 lie outside the scanned span, so they snap to the -45
+                // degree edge. Angles between 225 and 275 snap to the 225 degree edge.
+                if (dAngle < 315 && dAngle >= 275)
+                {
+                    switch (iRotateAngle)
+                    {
+                        case 0:
+                            pt.X = (float)(dDistance * Math.Cos(-45 * Math.PI / 180)) + iCenterX;
+                            // Screen Y grows downward, so the sine term is subtracted to keep
+                            // angles counter-clockwise on the plot.
+                            pt.Y = iCenterY - (float)(dDistance * Math.Sin(-45 * Math.PI / 180));
                             break;
-                        case 0x72:
-                            iADCBase[4] = bTemp[2];
-                            iADCBase[5] = bTemp[3];
-                            iADCBase[6] = bTemp[4];
-                            iADCBase[7] = bTemp[5];
-                            ReadSignalAmplitude(3);
+                        case 90:
+                            pt.X = iCenterX + (float)(dDistance * Math.Sin(-45 * Math.PI / 180));
+                            pt.Y = iCenterY + (float)(dDistance * Math.Cos(-45 * Math.PI / 180));
                             break;
-                        case 0x73:
-                            iADC[0] = bTemp[2];
-                            iADC[1] = bTemp[3];
-                            iADC[2] = bTemp[4];
-                            iADC[3] = bTemp[5];
-                            ReadSignalAmplitude(4);
+                        case 180:
+                            pt.X = -(float)(dDistance * Math.Cos(-45 * Math.PI / 180)) + iCenterX;
+                            pt.Y = iCenterY + (float)(dDistance * Math.Sin(-45 * Math.PI / 180));
                             break;
-                        // Last block of the chain. Mode returns to 2 and bReadAdcDone is set only
-                        // after all eight iADC values are stored.
-                        case 0x74:
-                            iADC[4] = bTemp[2];
-                            iADC[5] = bTemp[3];
-                            iADC[6] = bTemp[4];
-                            iADC[7] = bTemp[5];
-                            iCommunictionMode = 2;
-                            bReadAdcDone = true;
-                            InitTools();
+                        case -90:
+                            pt.X = iCenterX - (float)(dDistance * Math.Sin(-45 * Math.PI / 180));
+                            pt.Y = iCenterY - (float)(dDistance * Math.Cos(-45 * Math.PI / 180));
+                            break;
+                    }
+
+                }
+                else if (dAngle > 225 && dAngle < 275)
+                {
+                    switch (iRotateAngle)
+                    {
+                        case 0:
+                            pt.X = (float)(dDistance * Math.Cos(225 * Math.PI / 180)) + iCenterX;
+                            pt.Y = iCenterY - (float)(dDistance * Math.Sin(225 * Math.PI / 180));
+                            break;
+                        case 90:
+                            pt.X = iCenterX + (float)(dDistance * Math.Sin(225 * Math.PI / 180));
+                            pt.Y = iCenterY + (float)(dDistance * Math.Cos(225 * Math.PI / 180));
+                            break;
+                        case 180:
+                            pt.X = -(float)(dDistance * Math.Cos(225 * Math.PI / 180)) + iCenterX;
+                            pt.Y = iCenterY + (float)(dDistance * Math.Sin(225 * Math.PI / 180));
+                            break;
+                        case -90:
+                            pt.X = iCenterX - (float)(dDistance * Math.Sin(225 * Math.PI / 180));
+                            pt.Y = iCenterY - (float)(dDistance * Math.Cos(225 * Math.PI / 180));
                             break;
                     }
                 }
                 else
                 {
-                    // With no valid frame, whatever is buffered is dropped and the same bsnd is
-                    // resent after a short pause. iSendCount counts these resends, and each send
-                    // method sets it back to zero when it builds a new command.
-                    System.Threading.Thread.Sleep(5);
-                    serialPort1.DiscardInBuffer();
-                    serialPort1.Write(bsnd, 0, 8);
-                    iSendCount++;
+                    switch (iRotateAngle)
+                    {
+                        case 0:
+                            pt.X = (float)(dDistance * Math.Cos(dAngle * Math.PI / 180)) + iCenterX;
+                            pt.Y = iCenterY - (float)(dDistance * Math.Sin(dAngle * Math.PI / 180));
+                            break;
+                        case 90:
+                            pt.X = iCenterX + (float)(dDistance * Math.Sin(dAngle * Math.PI / 180));
+                            pt.Y = iCenterY + (float)(dDistance * Math.Cos(dAngle * Math.PI / 180));
+                            break;
+                        case 180:
+                            pt.X = -(float)(dDistance * Math.Cos(dAngle * Math.PI / 180)) + iCenterX;
+                            pt.Y = iCenterY + (float)(dDistance * Math.Sin(dAngle * Math.PI / 180));
+                            break;
+                        case -90:
+                            pt.X = iCenterX - (float)(dDistance * Math.Sin(dAngle * Math.PI / 180));
+                            pt.Y = iCenterY - (float)(dDistance * Math.Cos(dAngle * Math.PI / 180));
+                            break;
+                    }
                 }
             }
-            catch
+            catch (Exception)
             {
-                // Any exception, including a port error on the resend, ends the exchange with mode
-                // 0 instead of leaving the chain half done.
-                iCommunictionMode = 0;
-                InitTools();
-                MessageBox.Show("读取信号幅值异常！");
+                System.Windows.Forms.MessageBox.Show("计算点坐标错误！");
             }
+            xOffset = pt.X - pMoveStart.X;
+            yOffset = pt.Y - pMoveStart.Y;
         }
-        /// <summary>
-        /// Starts the signal amplitude chain at block 1. The 0x71 to 0x74 replies handled in
-        /// ReadACDData request blocks 2 to 4 in turn.
-        /// </summary>
-        public void StartReadADC()
+
+        private void moveBoundaryPoint(PointF[] pBoundary, System.Drawing.Point pCurrentPoint, double dMaxDistance, int iAngleID)
         {
-            try
-            {
-                // The mode is set before the first request goes out, so it is already in place
-                // when the reply arrives.
-                iCommunictionMode = 7;
-                ReadSignalAmplitude(1);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show("读取ADC错误！" + ex.Message);
-            }
         }
-        #endregion
+
+
+
+
     }
 }
