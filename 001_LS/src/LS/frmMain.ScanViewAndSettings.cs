@@ -625,9 +625,9 @@ namespace LS
             {
                 switch (m.WParam.ToInt32())
                 {
-                    case 0x8004:  // 设备已经被移除
+                    case DBT_DEVICE_REMOVE_COMPLETE:  // 设备已经被移除
                         DEV_BROADCAST_HDR structVolume = (DEV_BROADCAST_HDR)Marshal.PtrToStructure(m.LParam, typeof(DEV_BROADCAST_HDR));
-                        if (structVolume.dbch_devicetype == 3)
+                        if (structVolume.dbch_devicetype == DBT_DEVTYP_PORT)
                         {
                             if (structVolume.dbcp_name == strRadarSerialPortName)
                             {
