@@ -144,7 +144,8 @@ namespace LS
                                         point.p.X += dx;
                                         point.p.Y += dy;
                                         point.id = newid;
-                                        pProtectField[oldid] = PointF.Empty;
+                                        if (pProtectField[oldid] == ((Selectedpoint)alSelected[j]).p)
+                                            pProtectField[oldid] = PointF.Empty;
                                         pProtectField[newid] = point.p;
                                         alSelected[j] = point;
                                     }
@@ -184,7 +185,8 @@ namespace LS
                                             point.p.Y += dy;
                                             oldid = point.id;
                                             point.id = newid;
-                                            pProtectField[oldid] = PointF.Empty;
+                                            if (pProtectField[oldid] == ((Selectedpoint)alSelected[j]).p)
+                                                pProtectField[oldid] = PointF.Empty;
                                             pProtectField[newid] = point.p;
                                             alSelected[j] = point;
                                         }
@@ -213,7 +215,8 @@ namespace LS
                                         point.p.X += dx;
                                         point.p.Y += dy;
                                         point.id = newid;
-                                        pProtectField[oldid] = PointF.Empty;
+                                        if (pProtectField[oldid] == ((Selectedpoint)alSelected[j]).p)
+                                            pProtectField[oldid] = PointF.Empty;
                                         pProtectField[newid] = point.p;
                                         alSelected[j] = point;
                                     }
@@ -258,7 +261,8 @@ namespace LS
                                                 point.p.X += dx;
                                                 point.p.Y += dy;
                                                 point.id = newid;
-                                                pAlarmField[oldid] = PointF.Empty;
+                                                if (pAlarmField[oldid] == ((Selectedpoint)alSelected[j]).p)
+                                                    pAlarmField[oldid] = PointF.Empty;
                                                 pAlarmField[newid] = point.p;
                                                 alSelected[j] = point;
                                             }
@@ -287,7 +291,8 @@ namespace LS
                                             point.p.X += dx;
                                             point.p.Y += dy;
                                             point.id = newid;
-                                            pAlarmField[oldid] = PointF.Empty;
+                                            if (pAlarmField[oldid] == ((Selectedpoint)alSelected[j]).p)
+                                                pAlarmField[oldid] = PointF.Empty;
                                             pAlarmField[newid] = point.p;
                                             alSelected[j] = point;
                                         }
@@ -325,7 +330,8 @@ namespace LS
                                                 point.p.X += dx;
                                                 point.p.Y += dy;
                                                 point.id = newid;
-                                                pAlarmField[oldid] = PointF.Empty;
+                                                if (pAlarmField[oldid] == ((Selectedpoint)alSelected[j]).p)
+                                                    pAlarmField[oldid] = PointF.Empty;
                                                 pAlarmField[newid] = point.p;
                                                 alSelected[j] = point;
                                             }
@@ -354,7 +360,8 @@ namespace LS
                                             point.p.X += dx;
                                             point.p.Y += dy;
                                             point.id = newid;
-                                            pAlarmField[oldid] = PointF.Empty;
+                                            if (pAlarmField[oldid] == ((Selectedpoint)alSelected[j]).p)
+                                                pAlarmField[oldid] = PointF.Empty;
                                             pAlarmField[newid] = point.p;
                                             alSelected[j] = point;
                                         }
@@ -397,7 +404,8 @@ namespace LS
                                                 point.p.X += dx;
                                                 point.p.Y += dy;
                                                 point.id = newid;
-                                                pAlarmField[oldid] = PointF.Empty;
+                                                if (pAlarmField[oldid] == ((Selectedpoint)alSelected[j]).p)
+                                                    pAlarmField[oldid] = PointF.Empty;
                                                 pAlarmField[newid] = point.p;
                                                 alSelected[j] = point;
                                             }
@@ -426,7 +434,8 @@ namespace LS
                                             point.p.X += dx;
                                             point.p.Y += dy;
                                             point.id = newid;
-                                            pAlarmField[oldid] = PointF.Empty;
+                                            if (pAlarmField[oldid] == ((Selectedpoint)alSelected[j]).p)
+                                                pAlarmField[oldid] = PointF.Empty;
                                             pAlarmField[newid] = point.p;
                                             alSelected[j] = point;
                                         }
@@ -464,7 +473,8 @@ namespace LS
                                                 point.p.X += dx;
                                                 point.p.Y += dy;
                                                 point.id = newid;
-                                                pAlarmField[oldid] = PointF.Empty;
+                                                if (pAlarmField[oldid] == ((Selectedpoint)alSelected[j]).p)
+                                                    pAlarmField[oldid] = PointF.Empty;
                                                 pAlarmField[newid] = point.p;
                                                 alSelected[j] = point;
                                             }
@@ -493,7 +503,8 @@ namespace LS
                                             point.p.X += dx;
                                             point.p.Y += dy;
                                             point.id = newid;
-                                            pAlarmField[oldid] = PointF.Empty;
+                                            if (pAlarmField[oldid] == ((Selectedpoint)alSelected[j]).p)
+                                                pAlarmField[oldid] = PointF.Empty;
                                             pAlarmField[newid] = point.p;
                                             alSelected[j] = point;
                                         }
@@ -538,7 +549,8 @@ namespace LS
                                             point.p.X += dx;
                                             point.p.Y += dy;
                                             point.id = newid;
-                                            pProtectZone3[oldid] = PointF.Empty;
+                                            if (pProtectZone3[oldid] == ((Selectedpoint)alSelected[j]).p)
+                                                pProtectZone3[oldid] = PointF.Empty;
                                             pProtectZone3[newid] = point.p;
                                             alSelected[j] = point;
                                         }
@@ -567,7 +579,8 @@ namespace LS
                                         point.p.X += dx;
                                         point.p.Y += dy;
                                         point.id = newid;
-                                        pProtectZone3[oldid] = PointF.Empty;
+                                        if (pProtectZone3[oldid] == ((Selectedpoint)alSelected[j]).p)
+                                            pProtectZone3[oldid] = PointF.Empty;
                                         pProtectZone3[newid] = point.p;
                                         alSelected[j] = point;
                                     }
@@ -606,7 +619,8 @@ namespace LS
                                             point.p.X += dx;
                                             point.p.Y += dy;
                                             point.id = newid;
-                                            pProtectZone3[oldid] = PointF.Empty;
+                                            if (pProtectZone3[oldid] == ((Selectedpoint)alSelected[j]).p)
+                                                pProtectZone3[oldid] = PointF.Empty;
                                             pProtectZone3[newid] = point.p;
                                             alSelected[j] = point;
                                         }
@@ -635,7 +649,8 @@ namespace LS
                                         point.p.X += dx;
                                         point.p.Y += dy;
                                         point.id = newid;
-                                        pProtectZone3[oldid] = PointF.Empty;
+                                        if (pProtectZone3[oldid] == ((Selectedpoint)alSelected[j]).p)
+                                            pProtectZone3[oldid] = PointF.Empty;
                                         pProtectZone3[newid] = point.p;
                                         alSelected[j] = point;
                                     }
