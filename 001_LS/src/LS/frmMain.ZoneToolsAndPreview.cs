@@ -223,8 +223,8 @@ namespace LS
                     recSelected.Width = Math.Abs(e.X - pSelRectLeft.X);
                     recSelected.Height = Math.Abs(e.Y - pSelRectLeft.Y);
 
-                    if (e.X < pSelRectLeft.X) recSelected.X = e.X;
-                    if (e.Y < pSelRectLeft.Y) recSelected.Y = e.Y;
+                    recSelected.X = e.X < pSelRectLeft.X ? e.X : pSelRectLeft.X;
+                    recSelected.Y = e.Y < pSelRectLeft.Y ? e.Y : pSelRectLeft.Y;
 
                     if (iFieldSelected == 0)
                     {
