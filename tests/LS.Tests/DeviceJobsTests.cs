@@ -124,6 +124,26 @@ namespace LS.Tests
         static double Dist(PointF p) { return Math.Sqrt(p.X * p.X + p.Y * p.Y); }
 
         [Fact]
+        public void Groups_7_10_and_14_with_their_own_frame_codes_download_and_read_back()
+        {
+            Ui.WithMain(f =>
+            {
+                Configure(f);
+                foreach (int g in new[] { 7, 10, 14 })
+                {
+                    Ui.Get<CheckBox>(f, "ckbCase" + g).Checked = true;
+                    Ui.Call(f, "ckbCase" + g + "_Click");
+                }
+                Connect(f);
+                Download(f);
+                Assert.Equal("读取配置完成！", Job(() => Ui.Call(f, "tsbUpload_Click"), OK).Single());
+                foreach (int g in new[] { 7, 10, 14 })
+                    Assert.True(f.ps.caseset[g - 1].bEnabled && f.ps.caseset[g - 1].bZ1 == 3, "group " + g);
+                Disconnect(f);
+            });
+        }
+
+        [Fact]
         public void Live_view_reads_the_configuration_then_follows_the_scan()
         {
             Ui.WithMain(f =>
