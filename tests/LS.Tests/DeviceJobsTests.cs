@@ -197,6 +197,18 @@ namespace LS.Tests
         }
 
         [Fact]
+        public void Download_start_frame_carries_11_22_33_44_as_the_finish_frame_does()
+        {
+            Ui.WithMain(f =>
+            {
+                Ui.Call(f, "TransferStart");   // no port open: the frame is built in bsnd, then not sent
+                byte[] frame = Ui.Get<byte[]>(f, "bsnd").Take(8).ToArray();
+                byte[] crc = f.ps.DoCheckSum(frame.Take(6).ToArray());
+                Assert.Equal(new byte[] { 0xAA, 0x55, 0x11, 0x22, 0x33, 0x44, crc[0], crc[1] }, frame);
+            });
+        }
+
+        [Fact]
         public void Download_with_no_group_enabled_is_refused()
         {
             Ui.WithMain(f =>

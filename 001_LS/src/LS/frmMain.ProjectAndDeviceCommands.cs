@@ -846,12 +846,10 @@ namespace LS
                 byte[] a = new byte[6];
                 a[0] = 0xaa;
                 a[1] = 0x55;
-                bsnd[2] = 0x11;
-                bsnd[3] = 0x22;
-                bsnd[4] = 0x33;
-                bsnd[5] = 0x44;
-                // CopyTo writes all six bytes of a over bsnd[0..5], including the slots assigned
-                // just above.
+                a[2] = 0x11;
+                a[3] = 0x22;
+                a[4] = 0x33;
+                a[5] = 0x44;
                 a.CopyTo(bsnd, 0);
                 d = ps.DoCheckSum(a);
                 bsnd[6] = d[0];

@@ -753,12 +753,10 @@ namespace LaserProtect
                 byte[] bShoulder = new byte[6];
                 bShoulder[0] = 0xaa;
                 bShoulder[1] = 0x55;
-                // bsnd[2..5] are assigned before the CopyTo below, which writes bShoulder over
-                // bsnd[0..5].
-                bsnd[2] = 0x11;
-                bsnd[3] = 0x22;
-                bsnd[4] = 0x33;
-                bsnd[5] = iInfoRunStatusBit;
+                bShoulder[2] = 0x11;
+                bShoulder[3] = 0x22;
+                bShoulder[4] = 0x33;
+                bShoulder[5] = iInfoRunStatusBit;
                 bShoulder.CopyTo(bsnd, 0);
                 bSum = ps.DoCheckSum(bShoulder);
 
