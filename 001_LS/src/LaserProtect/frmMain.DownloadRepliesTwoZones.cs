@@ -339,6 +339,7 @@ namespace LaserProtect
                                         // Group one enters the boundary phase at step 19, its
                                         // protection step.
                                         this.iProgressValue = 19;
+                                        serialPort1.ReceivedBytesThreshold = 1086;
                                         serialPortDownloadProtectZone(1, 1);
                                     }
                                     else if (this.ps.caseset[1].bEnabled == true)
