@@ -95,9 +95,15 @@ public partial class records : System.Web.UI.Page
         {
             cn.Close();
         }
-        // Runs after the finally block, outside its try, so an exception thrown in the sync is not
-        // written to StatusLabel.
-        expedyte();
+        // Runs after the finally block, so a failed sync is added to the upload's own status.
+        try
+        {
+            expedyte();
+        }
+        catch (Exception ex)
+        {
+            StatusLabel.Text += " Sync status: The rows could not be copied to the ERP. The following error occured: " + ex.Message;
+        }
 
     }
     /// <summary>

@@ -116,6 +116,19 @@ public class RecordsPageTests : IClassFixture<Site>
     }
 
     [Fact]
+    public void FailedSyncIsAddedToTheUploadsStatus()
+    {
+        Rows("insert into data.dispatch_processingv3_core (job_no, cost_code, barcode, mbarcode, qty) values ('J4', 'C4', @0, 'M', 1)", "S" + id);
+        Rows("rename table erp.tBarcodeTrans to erp.tBarcodeTransAway");
+        try
+        {
+            Assert.StartsWith("Successfully imported data from excel-file. Rows:1 Sync status: The rows could not be copied to the ERP. The following error occured: ",
+                Post("S" + id, "A", Xlsx(new[] { "Z1" + id, "G1", "1" })));
+        }
+        finally { Rows("rename table erp.tBarcodeTransAway to erp.tBarcodeTrans"); }
+    }
+
+    [Fact]
     public void UploadWithoutFileSaysSo()
     {
         Assert.Equal("You did not specify a file to upload.", Post("J" + id, "A", null));
